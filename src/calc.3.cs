@@ -673,6 +673,16 @@ namespace wallstat1
 			}
 		}
 
+		delegate void PB();
+
+		void setPB()
+		{
+		}
+
+		void do_calc(int check)
+		{
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing && components != null )

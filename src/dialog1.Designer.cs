@@ -5,6 +5,30 @@ namespace wallstat1 {
     public partial class dialog1 : System.Windows.Forms.Form {
         public static bool direction_change = false;
 
+        private System.ComponentModel.IContainer components = null;
+        internal Label name, j1_label, label6, namec;
+        Label j2_label, label1, label3, ratio_label, ratio_j_label;
+        internal CheckBox e1_1, e2_1;
+        CheckBox cc;
+        internal TextBox b, h, j1_x, j1_y, j1_z, j2_x, j2_y, j2_z, ratio;
+        TextBox ratio_j1, ratio_j2, textBox2;
+        ComboBox direction, comboBox2;
+        DataGridView dataGridView1, dataGridView2, dataGridView3, dataGridView1c;
+        TabControl tabControl1, tabControl2;
+        PictureBox pictureBox1, pictureBox2, pictureBox3;
+        internal System.Collections.Generic.List<Item> _points = new System.Collections.Generic.List<Item>();
+        System.Drawing.Image s_t, s_c, s_s;
+
+        public dialog1() {
+            InitializeComponent();
+        }
+
+        void InitializeComponent() {
+        }
+
+        void list_update() {
+        }
+
         private void b_TextChanged(object sender, EventArgs e) {
             // 部材 b スペース && 0.001 < B < 5
             if (b.Text != "" && double.Parse(b.Text) > 0.001 && double.Parse(b.Text) < 5

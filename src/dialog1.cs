@@ -58,7 +58,7 @@ namespace wallstat1
                             // per-element arrays are not written.
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.f_ParmID[mw.selected_N];
                                 mw.f_ParmID[mw.selected_N] = mw.parm_id[j];
                                 mw.past_changed_N = mw.selected_N;
                             }
@@ -114,7 +114,7 @@ namespace wallstat1
                             mw.undo = 3;
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.a_ParmID[mw.selected_N];
                                 mw.a_ParmID[mw.selected_N] = mw.parm_id[j];
                                 mw.past_changed_N = mw.selected_N;
                             }
@@ -143,7 +143,7 @@ namespace wallstat1
                             mw.undo = 3;
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.f_ParmID[mw.selected_N];
                                 mw.f_ParmID[mw.selected_N] = mw.parm_id[j];
                                 mw.past_changed_N = mw.selected_N;
                             }
@@ -181,7 +181,7 @@ namespace wallstat1
                             mw.undo = 3;
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.w_ParmID[mw.selected_N];
                                 mw.w_ParmID[mw.selected_N] = mw.parm_id[j];
                                 mw.past_changed_N = mw.selected_N;
                             }
@@ -211,7 +211,7 @@ namespace wallstat1
                             mw.undo = 3;
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.w_ParmID[mw.selected_N];
                                 mw.w_ParmID[mw.selected_N] = mw.parm_id[j];
                                 mw.past_changed_N = mw.selected_N;
                             }
@@ -242,7 +242,7 @@ namespace wallstat1
                             mw.undo = 3;
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.w2_ParmID[mw.selected_N];
                                 mw.w2_ParmID[mw.selected_N] = mw.parm_id[j];
                                 mw.past_changed_N = mw.selected_N;
                             }
@@ -268,11 +268,11 @@ namespace wallstat1
                     {
                         if (mw.parm_use[j] == true && mw.parm_name[mw.parm_id[j]] == dataGridView1.CurrentCell.Value.ToString())
                         {
-                            mw.past_changed_element = 11;
+                            mw.past_changed_element = 9;
                             mw.undo = 3;
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.p_ParmID[mw.selected_N];
                                 mw.p_ParmID[mw.selected_N] = mw.parm_id[j];
                                 mw.past_changed_N = mw.selected_N;
                             }
@@ -302,7 +302,7 @@ namespace wallstat1
                             mw.undo = 3;
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.w2_ParmID[mw.selected_N];
                                 mw.w2_ParmID[mw.selected_N] = mw.parm_id[j];
                                 mw.past_changed_N = mw.selected_N;
                             }
@@ -332,7 +332,7 @@ namespace wallstat1
                             mw.undo = 3;
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.w3_ParmID[mw.selected_N];
                                 mw.w3_ParmID[mw.selected_N] = mw.parm_id[j];
                                 mw.past_changed_N = mw.selected_N;
                             }
@@ -366,7 +366,7 @@ namespace wallstat1
                                 mw.undo = 3;
                                 if (mw.selected_N > 0)
                                 {
-                                    mw.past_changed_id = mw.parm_id[j];
+                                    mw.past_changed_id = mw.b_ParmID[mw.selected_N];
                                     mw.b_ParmID[mw.selected_N] = mw.parm_id[j];
                                     mw.past_changed_N = mw.selected_N;
                                 }
@@ -396,7 +396,7 @@ namespace wallstat1
                             mw.undo = 3;
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.d_ParmID[mw.selected_N];
                                 mw.d_ParmID[mw.selected_N] = mw.parm_id[j];
                                 mw.past_changed_N = mw.selected_N;
                             }
@@ -687,7 +687,7 @@ namespace wallstat1
                             mw.past_changed_element = 21;
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.f_SParmID1[mw.selected_N];
                                 mw.f_SParmID1[mw.selected_N] = mw.parm_id[j];
                                 // A new primary joint clears the secondary one, so the element no
                                 // longer shows a combined "A&B" entry in the lists.
@@ -727,7 +727,7 @@ namespace wallstat1
                             mw.past_changed_element = 21;
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.f_SParmID1[mw.selected_N];
                                 mw.f_SParmID1[mw.selected_N] = mw.parm_id[j];
                                 mw.f_SParmID1b[mw.selected_N] = 0;
                                 mw.past_changed_N = mw.selected_N;
@@ -787,7 +787,7 @@ namespace wallstat1
                             mw.past_changed_element = 22;
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.f_SParmID2[mw.selected_N];
                                 mw.f_SParmID2[mw.selected_N] = mw.parm_id[j];
                                 // Picking a new second joint clears its secondary, so the combined
                                 // name is no longer shown for this element.
@@ -824,7 +824,7 @@ namespace wallstat1
                             mw.past_changed_element = 22;
                             if (mw.selected_N > 0)
                             {
-                                mw.past_changed_id = mw.parm_id[j];
+                                mw.past_changed_id = mw.f_SParmID2[mw.selected_N];
                                 mw.f_SParmID2[mw.selected_N] = mw.parm_id[j];
                                 mw.f_SParmID2b[mw.selected_N] = 0;
                                 mw.past_changed_N = mw.selected_N;

@@ -10,7 +10,7 @@ namespace wallstat1
     /// becomes one or two spring elements whose ends are existing nodes found near the damper's end
     /// points.
     /// </summary>
-    public class input
+    public partial class input
     {
         public static double[] d;
 

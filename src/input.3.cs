@@ -9,10 +9,9 @@ using System.IO;
 
 namespace wallstat1
 {
-    public class input
+    public partial class input
     {
         public static double[] w;
-        public static double[] d;
         public static int parm_N_old;
         //EDIT-----------------------------------------------------------
         public static void edit(string edit_file)

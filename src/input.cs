@@ -5,6 +5,8 @@ namespace wallstat1
 {
     public partial class input
     {
+        public static double module_x, module_y, min_x, min_y, min_z, max_x, max_y, max_z, start_x, start_y;
+
         /// <summary>
         /// Adds a floor panel for each grid rectangle at storey mw.view_floor whose four corners
         /// all coincide with a frame member end. Panels are appended after mw.w_Inc with parameter

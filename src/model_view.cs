@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using GLSharp;
+using main_data;
 using OpenTK.Graphics.OpenGL;
 
 namespace wallstat1

@@ -1,0 +1,7 @@
+namespace wallstat1
+{
+    public class weight
+    {
+        public static bool detail;
+    }
+}

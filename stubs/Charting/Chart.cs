@@ -1,0 +1,1 @@
+// Stand-in for System.Windows.Forms.DataVisualization.Charting.
