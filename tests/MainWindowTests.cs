@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -7,6 +10,8 @@ namespace wallstat1.Tests
 {
     public class MainWindowTests
     {
+        internal static string house = Path.Combine(Application.StartupPath, "..", "examples", "house.mod");
+
         [Fact]
         public void MainWindowOpensAndCloses()
         {
@@ -15,6 +20,69 @@ namespace wallstat1.Tests
                 f.Show();
                 Application.DoEvents();
                 f.Close();
+            }
+        }
+
+        [Fact]
+        public void OpenBuildsNodesSpringsMassesAndDampers()
+        {
+            using (var f = new mw(new[] { house }))
+            {
+                Assert.Equal("house", mw.title);
+                Assert.True(File.Exists(Path.Combine(Application.StartupPath, "test.mod")));
+                // 4 corners at 3 levels; 16 frames, a crossed wall pair and a crossed damper pair.
+                Assert.Equal(12, mw.EleInc);
+                Assert.Equal(20, mw.SprInc);
+                Assert.All(Enumerable.Range(1, 16), i => Assert.Equal(1, mw.typ[i]));
+                Assert.Equal(0, mw.S_i[21]);
+
+                // The wall (0,0,0)-(3.64,0,2.9): spring 17 from its first to its second corner,
+                // spring 18 from (3.64,0,0) to (0,0,2.9), both of the wall's spec type.
+                Assert.Equal(new[] { 0.0, 0, 0, 3.64, 0, 2.9 }, ends(17));
+                Assert.Equal(new[] { 3.64, 0, 0, 0, 0, 2.9 }, ends(18));
+                Assert.Equal(5, mw.typ[17]);
+                Assert.Equal(4, mw.ParmID[18]);
+
+                // The damper (0,3.64,0)-(3.64,3.64,2.9) through input.damper: a crossed pair of type 501.
+                Assert.Equal(new[] { 0.0, 3.64, 0, 3.64, 3.64, 2.9 }, ends(19));
+                Assert.Equal(new[] { 3.64, 3.64, 0, 0, 3.64, 2.9 }, ends(20));
+                Assert.Equal(501, mw.typ[20]);
+                Assert.Equal(1, mw.d_Inc);
+
+                for (int k = 0; k <= 2; k++)
+                {
+                    double sum = Enumerable.Range(1, mw.EleInc).Where(i => Math.Abs(mw.z[i] - mw.w_floor[k]) < 0.01).Sum(i => mw.mg[i]);
+                    Assert.Equal(mw.w_weight[k], sum, 6);
+                }
+                Assert.Equal(0.105, mw.b[mw.S_i[1]]);
+                Assert.Equal(5.8, mw.Max_z);
+
+                mw.wall_capacity(1);
+                Assert.Equal(1.82, mw.Gx[1], 6);
+                Assert.Equal(1.82, mw.Gy[2], 6);
+            }
+        }
+
+        static double[] ends(int s)
+        {
+            return new[] { mw.x[mw.S_i[s]], mw.y[mw.S_i[s]], mw.z[mw.S_i[s]], mw.x[mw.S_j[s]], mw.y[mw.S_j[s]], mw.z[mw.S_j[s]] };
+        }
+
+        [Fact]
+        public void AutoFloorAddsAPanelOnTheStoreyShown()
+        {
+            using (var f = new mw(new[] { house }))
+            {
+                mw.view_floor = 1;
+                mw.last_fl_ParmID = 4;
+                input.auto_floor();
+                Assert.Equal(2, mw.w_Inc);
+                Assert.Equal(new[] { 0.0, 0, 2.9, 3.64, 3.64, 2.9 },
+                    new[] { mw.w_x1[2], mw.w_y1[2], mw.w_z1[2], mw.w_x2[2], mw.w_y2[2], mw.w_z2[2] });
+                f.model_show();
+                Assert.Equal(22, mw.SprInc);
+                // A floor pair: (x1,y1)-(x2,y2) and (x2,y1)-(x1,y2) at its level.
+                Assert.Equal(new[] { 3.64, 0, 2.9, 0, 3.64, 2.9 }, ends(20));
             }
         }
     }
