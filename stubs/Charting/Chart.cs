@@ -60,9 +60,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
             // Room for the labels and titles left of and below the plot.
             Font xlf = ax.LabelStyle.Font ?? Font, ylf = ay.LabelStyle.Font ?? Font;
             Font xtf = ax.TitleFont ?? Font, ytf = ay.TitleFont ?? Font;
+            double[] xticks = ticks(xmin, xmax, xstep), yticks = ticks(ymin, ymax, ystep);
             float ylw = 0;
-            for (int k = 0; ymin + k * ystep <= ymax + ystep * 1e-6; k++)
-                ylw = Math.Max(ylw, g.MeasureString(label(ay, ymin + k * ystep, ystep), ylf).Width);
+            foreach (double v in yticks)
+                ylw = Math.Max(ylw, g.MeasureString(label(ay, v, ystep), ylf).Width);
             float left = 6 + ylw + 4 + (ay.Title == "" ? 0 : ytf.GetHeight(g) + 4);
             float bottom = 6 + xlf.GetHeight(g) + 4 + (ax.Title == "" ? 0 : xtf.GetHeight(g) + 4);
             RectangleF plot = new RectangleF(left, 10, ClientSize.Width - left - 16, ClientSize.Height - 10 - bottom);
@@ -80,17 +81,15 @@ namespace System.Windows.Forms.DataVisualization.Charting
             using (StringFormat centre = new StringFormat { Alignment = StringAlignment.Center })
             using (StringFormat right = new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Center })
             {
-                for (int k = 0; xmin + k * xstep <= xmax + xstep * 1e-6; k++)
+                foreach (double v in xticks)
                 {
-                    double v = xmin + k * xstep;
                     float x = px(v);
                     if (ax.MajorGrid.Enabled) g.DrawLine(grid, x, plot.Top, x, plot.Bottom);
                     g.DrawLine(axis, x, xline, x, xline + 4);
                     g.DrawString(label(ax, v, xstep), xlf, Brushes.Black, x, Math.Min(xline + 5, plot.Bottom + 5), centre);
                 }
-                for (int k = 0; ymin + k * ystep <= ymax + ystep * 1e-6; k++)
+                foreach (double v in yticks)
                 {
-                    double v = ymin + k * ystep;
                     float y = py(v);
                     if (ay.MajorGrid.Enabled) g.DrawLine(grid, plot.Left, y, plot.Right, y);
                     g.DrawLine(axis, yline - 4, y, yline, y);
@@ -164,6 +163,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
             step = (f <= 1 ? 1 : f <= 2 ? 2 : f <= 5 ? 5 : 10) * mag;
             min = double.IsNaN(a.Minimum) ? Math.Floor(lo / step) * step : lo;
             max = double.IsNaN(a.Maximum) ? Math.Ceiling(hi / step) * step : hi;
+        }
+
+        // The whole multiples of step from min to max.
+        static double[] ticks(double min, double max, double step)
+        {
+            double first = Math.Ceiling(min / step - 1e-6);
+            int n = Math.Max(0, (int)Math.Floor(max / step + 1e-6 - first) + 1);
+            double[] v = new double[n];
+            for (int k = 0; k < n; k++) v[k] = (first + k) * step;
+            return v;
         }
 
         static string label(Axis a, double v, double step)
