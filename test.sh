@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 need=""
-for p in mono-devel xvfb xauth libgl1-mesa-dri; do
+for p in mono-devel xvfb xauth libgl1-mesa-dri fonts-ipafont-gothic; do
   dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then
