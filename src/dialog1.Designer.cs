@@ -168,13 +168,13 @@ namespace wallstat1 {
             namec.TextChanged += namec_TextChanged;
             grid(dataGridView1c, "CLT の仕様");
             dataGridView1c.Location = new System.Drawing.Point(8, 34);
-            pagec.Controls.Add(caption("厚さ", 8, 360));
+            pagec.Controls.Add(caption("幅 b", 8, 360));
             textBox2.Location = new System.Drawing.Point(90, 357);
             textBox2.Size = new System.Drawing.Size(80, 20);
             pagec.Controls.Add(caption("タイプ", 190, 360));
             comboBox2.DropDownStyle = ComboBoxStyle.DropDownList;
             comboBox2.Items.AddRange(new object[] { "0", "1", "2", "3" });
-            comboBox2.Location = new System.Drawing.Point(250, 357);
+            comboBox2.Location = new System.Drawing.Point(275, 357);
             comboBox2.Size = new System.Drawing.Size(60, 22);
             PictureBox[] pic = { pictureBox1, pictureBox2, pictureBox3 };
             for (int i = 0; i < 3; i++) {
