@@ -31,7 +31,7 @@ namespace wallstat1
         public static int last_c_SParmID1, last_c_SParmID2, last_f_SParmID1, last_f_SParmID2;
 
         public static double module, past_changed_value;
-        public static double last_c_b, last_c_h, last_cc_b, last_cc_h, last_f_b, last_f_h, last_s_b, last_s_h, last_m_g, last_o_b, last_o_h;
+        public static double last_c_b = 0.105, last_c_h = 0.105, last_cc_b = 0.105, last_cc_h = 0.105, last_f_b = 0.105, last_f_h = 0.24, last_s_b = 0.105, last_s_h = 0.24, last_m_g, last_o_b, last_o_h;
         public static double GL_x_start, GL_y_start, GL_z_start, Max_x, Max_y, Max_z, Min_x, Min_y, Min_z, Center_x, Center_y, Center_z;
 
         // Nodes
@@ -138,6 +138,7 @@ namespace wallstat1
             MainMenuStrip = menu;
 
             dialog.Owner = this;
+            dialog.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; dialog.Hide(); } };
             result.Owner = this;
             result.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; result.Hide(); } };
 
@@ -431,6 +432,7 @@ namespace wallstat1
             }
             double[] r = code == 3 || code == 4 ? w_r : code == 6 || code == 11 ? w2_r : code == 10 ? w3_r : code == 5 ? b_r : code == 9 ? p_r : null;
             dialog.ratio.Text = r == null ? "" : r[n].ToString();
+            dialog.j1_label.Text = "";
             dialog.j1_label.Text = code == 1 ? "柱脚接合部" : code == 2 ? "1端接合部" : "";
             dialog.namec.Text = "";
             if (code == 13) dialog.namec.Text = "CLT";

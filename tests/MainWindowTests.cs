@@ -69,6 +69,20 @@ namespace wallstat1.Tests
         }
 
         [Fact]
+        public void UndoPutsBackASizeTypedInTheDialog()
+        {
+            using (var f = new mw(new[] { house }))
+            {
+                f.select(1, 1, false);
+                f.dialog.b.Text = "0.12";
+                Assert.Equal(0.12, mw.f_b[1]);
+                f.Undo();
+                Assert.Equal(0.105, mw.f_b[1]);
+                Assert.Equal(0, mw.undo);
+            }
+        }
+
+        [Fact]
         public void AutoFloorAddsAPanelOnTheStoreyShown()
         {
             using (var f = new mw(new[] { house }))
