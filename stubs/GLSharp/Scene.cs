@@ -53,6 +53,7 @@ namespace GLSharp
         public Scene()
         {
             cam = new Camera(this);
+            ResizeRedraw = true;
         }
 
         // Overridden by the view: draws one frame into the current buffer.
@@ -97,7 +98,6 @@ namespace GLSharp
             GL.DrawBuffer(DrawBufferMode.ColorAttachment0);
             GL.ReadBuffer(ReadBufferMode.ColorAttachment0);
             Render();
-            GL.Finish();
             byte[] pixels = new byte[w * h * 4];
             GL.PixelStore(PixelStoreParameter.PackAlignment, 4);
             GL.ReadPixels(0, 0, w, h, OpenTK.Graphics.OpenGL.PixelFormat.Bgra, PixelType.UnsignedByte, pixels);
@@ -120,12 +120,6 @@ namespace GLSharp
             {
                 e.Graphics.DrawImageUnscaled(bmp, 0, 0);
             }
-        }
-
-        protected override void OnResize(EventArgs e)
-        {
-            base.OnResize(e);
-            Invalidate();
         }
 
         protected override void Dispose(bool disposing)
@@ -181,6 +175,9 @@ namespace GLSharp
 
         public void Draw()
         {
+            int valid;
+            GL.GetInteger(GetPName.CurrentRasterPositionValid, out valid);
+            if (valid == 0) return;
             Size size;
             using (Bitmap one = new Bitmap(1, 1))
             using (Graphics g = Graphics.FromImage(one))
@@ -195,17 +192,25 @@ namespace GLSharp
                     g.Clear(Color.Transparent);
                     g.TextRenderingHint = TextRenderingHint.AntiAlias;
                     g.DrawString(text, font.font, brush, 0, 0);
+                    g.Flush(System.Drawing.Drawing2D.FlushIntention.Sync);
                 }
                 BitmapData data = bmp.LockBits(new Rectangle(0, 0, size.Width, size.Height), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                 // Moves the raster position by the offset (and by half the width when centred) to the
-                // top left of the text, which is drawn downwards from there.
+                // top left of the text, which is drawn downwards from there, and a little nearer, so
+                // a label on a face is not cut by that face.
+                float[] pos = new float[4];
+                GL.GetFloat(GetPName.CurrentRasterPosition, pos);
                 float dx = x - (layout == TextLayout.Center ? size.Width / 2f : 0);
-                GL.Bitmap(0, 0, 0, 0, dx, y + size.Height, new byte[1]);
+                GL.WindowPos3(pos[0] + dx, pos[1] + y + size.Height, Math.Max(pos[2] - 0.0001f, 0));
                 GL.PixelZoom(1, -1);
+                // Only the glyphs are drawn (colour and depth).
                 GL.Enable(EnableCap.Blend);
                 GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
+                GL.Enable(EnableCap.AlphaTest);
+                GL.AlphaFunc(AlphaFunction.Greater, 0);
                 GL.PixelStore(PixelStoreParameter.UnpackAlignment, 4);
                 GL.DrawPixels(size.Width, size.Height, OpenTK.Graphics.OpenGL.PixelFormat.Bgra, PixelType.UnsignedByte, data.Scan0);
+                GL.Disable(EnableCap.AlphaTest);
                 GL.PixelZoom(1, 1);
                 bmp.UnlockBits(data);
             }
