@@ -9,7 +9,7 @@ namespace wallstat1
         public static bool SprNo, SprShear, SprShear2, SprShear3, SprShearV, SprShearV2, SprShearV3, Surface = true, Truss, material_trans;
         public static double d1 = 1.0 / 120.0, d2 = 1.0 / 30.0;
         public static double multi = 1, multi2 = 1, multi4 = 1, multi5 = 1, multi6 = 1, multi_JD = 1, multi_JN = 1, multi_JQ = 1, trans = 1;
-        public static float light_x = 0, light_y = 0, light_z = 100;
+        public static float light_x = 30, light_y = -60, light_z = 100;
         public static int mesh_x = 30, mesh_y = 30;
         public static string ShowDirec = "X";
     }
