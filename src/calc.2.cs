@@ -675,11 +675,16 @@ namespace wallstat1
 
         private void button3_Click(object sender, EventArgs e)
         {
-            string[] line = new string[1000];
             if (MessageBox.Show("試計算を開始しますか？", "計算開始", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Cancel)
             {
                 return;
             }
+            input_wave();
+        }
+
+        void input_wave()
+        {
+            string[] line = new string[1000];
             // The two code-defined motions write load.csv directly; recorded motions (index 2 and
             // up) are handled by the block below instead.
             switch (waves.SelectedIndex)
