@@ -625,13 +625,13 @@ namespace wallstat1
                         break;
                     }
                 }
-                if (mw.WAVE_time != "")
-                {
-                    end_time.Text = mw.WAVE_time;
-                }
                 if (mw.WAVE_direction == "Y")
                 {
                     direction.SelectedIndex = 1;
+                }
+                if (mw.WAVE_time != "")
+                {
+                    end_time.Text = mw.WAVE_time;
                 }
                 if (wave_bl == true)
                 {

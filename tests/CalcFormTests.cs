@@ -195,6 +195,36 @@ namespace wallstat1.Tests
         }
 
         [Fact]
+        public void FileNameDialogShowsTheNamesAndWritesThemBackOnOK()
+        {
+            calc f = open();
+            try
+            {
+                calc.trj = "a.trj";
+                get<Button>(f, "button1").PerformClick();
+                Application.DoEvents();
+                file_name d = null;
+                foreach (Form o in Application.OpenForms)
+                {
+                    if (o is file_name) d = (file_name)o;
+                }
+                TextBox[] boxes = (TextBox[])typeof(file_name).GetField("boxes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
+                Assert.Equal("a.trj", boxes[3].Text);
+                Assert.Equal("", boxes[0].Text);
+                boxes[0].Text = "b.mod";
+                boxes[3].Text = "";
+                ((Button)d.AcceptButton).PerformClick();
+                Assert.Equal("b.mod", calc.model);
+                Assert.Equal("", calc.trj);
+                Assert.False(d.Visible);
+            }
+            finally
+            {
+                f.Close();
+            }
+        }
+
+        [Fact]
         public void RecordedWaveDrawsItsLinesAndItsRunWritesLoadCsvAndSteps()
         {
             string wdir = Path.Combine(dir, "wave");
@@ -240,9 +270,24 @@ namespace wallstat1.Tests
                 Assert.Equal("2000000," + ini_text.Split('\n')[0].Split(',')[1] + "," + ini_text.Split('\n')[0].Split(',')[2].TrimEnd('\r'),
                     File.ReadAllLines(ini)[0]);
                 Assert.Equal(dir + "\\default1.ini", calc.default1);
+                f.Close();
+
+                // From the command line the run starts without a question, with the given time also for Y.
+                File.Delete(Path.Combine(dir, "load.csv"));
+                mw.AUTO_filename = "house.mod";
+                mw.WAVE_name = "t";
+                mw.WAVE_time = "15";
+                mw.WAVE_direction = "Y";
+                f = new calc();
+                f.Show();
+                Application.DoEvents();
+                Assert.Equal("15", get<TextBox>(f, "end_time").Text);
+                Assert.StartsWith("1500000,", File.ReadAllLines(ini)[0]);
+                Assert.True(File.Exists(Path.Combine(dir, "load.csv")));
             }
             finally
             {
+                mw.AUTO_filename = mw.WAVE_name = mw.WAVE_time = mw.WAVE_direction = "";
                 f.Close();
                 File.WriteAllText(ini, ini_text);
                 File.Delete(Path.Combine(wdir, "load_t.csv"));
