@@ -675,12 +675,60 @@ namespace wallstat1
 
 		delegate void PB();
 
+		// Shows what the solver reports: mode 1 its progress (the number before % in str), mode 2
+		// a message, mode 3 the end of the run: its result is loaded and drawn, and the next run
+		// picks new file names.
 		void setPB()
 		{
+			if(mode==1)
+			{
+				progressBar1.Value=(int)double.Parse(str.Split('%')[0]);
+			}
+			else if(mode==2)
+			{
+				status_label.Text=str;
+			}
+			else if(mode==3)
+			{
+				progressBar1.Value=100;
+				button8.Visible=false;
+				// a stopped run leaves no result file
+				if(File.Exists(trj))
+				{
+					main_data.Movie.load(trj);
+					result.now_path=Path.GetDirectoryName(trj);
+					if(graph)
+					{
+						Graph_update(chart1,1);
+						label29.Visible=true;
+						comboBox5.Visible=true;
+					}
+				}
+				status_label.Text=judge;
+				trj="";
+				dataout="";
+				mn="";
+			}
 		}
 
+		// Starts calc.exe beside the program with ARG; its output goes to dataReceived and its end
+		// to process_Exited.
 		void do_calc(int check)
 		{
+			judge="";
+			progressBar1.Value=0;
+			button8.Visible=true;
+			proc=new Process();
+			proc.StartInfo.FileName=Application.StartupPath+"\\calc.exe";
+			proc.StartInfo.Arguments=ARG+" -s "+check.ToString();
+			proc.StartInfo.UseShellExecute=false;
+			proc.StartInfo.RedirectStandardOutput=true;
+			proc.StartInfo.CreateNoWindow=true;
+			proc.OutputDataReceived+=new DataReceivedEventHandler(dataReceived);
+			proc.EnableRaisingEvents=true;
+			proc.Exited+=new EventHandler(process_Exited);
+			proc.Start();
+			proc.BeginOutputReadLine();
 		}
 
 		protected override void Dispose( bool disposing )

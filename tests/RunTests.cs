@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using main_data;
@@ -61,6 +63,82 @@ namespace wallstat1.Tests
         static T get<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        // Presses OK on the next confirmation box.
+        static void answer_ok()
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 100;
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal)
+                        foreach (Control c in f.Controls)
+                            if (c is Button b && b.DialogResult != DialogResult.Cancel)
+                            {
+                                t.Dispose();
+                                b.PerformClick();
+                                return;
+                            }
+            };
+            t.Start();
+        }
+
+        [Fact]
+        public void PushoverRunsTheSolverAndDrawsTheCurves()
+        {
+            string mod = Path.Combine(Path.GetTempPath(), "runs_house.mod");
+            File.Copy(MainWindowTests.house, mod, true);
+            string[] outs = new[] { "_POx.trj", "_POx_応力.csv", "_POx_MN.csv" }.Select(e => Path.Combine(Application.StartupPath, "runs_house" + e)).ToArray();
+            foreach (string o in outs) File.Delete(o);
+            calc.model = calc.parm = calc.load = calc.default1 = calc.trj = calc.dataout = calc.mn = "";
+            calc.graph = true;
+            using (mw main = new mw(new[] { mod }))
+            using (calc f = new calc())
+            {
+                f.Owner = main;
+                f.Show();
+                Application.DoEvents();
+                answer_ok();
+                f.GetType().GetMethod("button4_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                for (int n = 0; n < 3000 && calc.trj != ""; n++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.Equal(100, get<ProgressBar>(f, "progressBar1").Value);
+                Assert.False(get<Button>(f, "button8").Visible);
+                Assert.Equal("NG", get<Label>(f, "status_label").Text);
+                Chart c = get<Chart>(f, "chart1");
+                Assert.Equal(Movie.imax, c.Series["1層X"].Points.Count);
+                Assert.Equal(Movie.imax, c.Series["2層X"].Points.Count);
+                Assert.True(get<ComboBox>(f, "comboBox5").Visible);
+                Assert.All(outs, o => Assert.True(File.Exists(o)));
+
+                // a slower push, stopped while it runs: no result, ready for the next run
+                foreach (string o in outs) File.Delete(o);
+                get<TextBox>(f, "speed").Text = "1";
+                Movie.imax = 0;
+                answer_ok();
+                f.GetType().GetMethod("button4_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                for (int n = 0; n < 3000 && get<ProgressBar>(f, "progressBar1").Value < 5; n++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                get<Button>(f, "button8").PerformClick();
+                for (int n = 0; n < 3000 && calc.trj != ""; n++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.True(calc.proc.HasExited);
+                Assert.False(get<Button>(f, "button8").Visible);
+                Assert.False(File.Exists(outs[0]));
+                Assert.Equal(0, Movie.imax);
+            }
+            foreach (string o in outs) File.Delete(o);
         }
 
         [Fact]

@@ -17,7 +17,8 @@ namespace calc_stub
 {
     class Program
     {
-        static string dir = AppDomain.CurrentDomain.BaseDirectory;
+        // the folder it lies in (started as ...\calc.exe, under Mono its path holds a backslash)
+        static string dir = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', Path.DirectorySeparatorChar));
 
         static int Main(string[] args)
         {
@@ -171,7 +172,7 @@ namespace calc_stub
                     {
                         pct = 100 * j / steps;
                         Console.WriteLine(pct + "%");
-                        Thread.Sleep(20);   // a run takes a few seconds, so its progress can be seen and stopped
+                        Thread.Sleep(50);   // a run takes a few seconds, so its progress can be seen and stopped
                     }
                 }
                 if (pct < 100) Console.WriteLine("100%");
