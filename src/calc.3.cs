@@ -699,7 +699,9 @@ namespace wallstat1
 					result.now_path=Path.GetDirectoryName(trj);
 					if(graph)
 					{
-						Graph_update(chart1,1);
+						// the load-drift curves, also when the list still shows the capacity spectrum
+						if(comboBox5.SelectedIndex==0) Graph_update(chart1,1);
+						else comboBox5.SelectedIndex=0;
 						label29.Visible=true;
 						comboBox5.Visible=true;
 					}
@@ -716,6 +718,7 @@ namespace wallstat1
 		void do_calc(int check)
 		{
 			judge="";
+			status_label.Text="";
 			progressBar1.Value=0;
 			button8.Visible=true;
 			proc=new Process();
