@@ -26,6 +26,7 @@ namespace wallstat1
             trackBar1 = new TrackBar();
             trackBar1.SetBounds(10, 45, 360, 45);
             trackBar1.Maximum = 0;
+            trackBar1.TickStyle = TickStyle.None;
             trackBar1.ValueChanged += new System.EventHandler(trackBar1_ValueChanged);
             Controls.Add(button1);
             Controls.Add(label1);

@@ -113,6 +113,9 @@ namespace wallstat1.Tests
                 Chart c = get<Chart>(f, "chart1");
                 Assert.Equal(Movie.imax, c.Series["1層X"].Points.Count);
                 Assert.Equal(Movie.imax, c.Series["2層X"].Points.Count);
+                // the run ends when storey 2 (2.9 m) drifts past h/15
+                Assert.True(c.Series["2層X"].Points.Last().XValue > 2900 / 15.0);
+                Assert.True(c.Series["2層X"].Points[Movie.imax - 2].XValue < 2900 / 15.0);
                 Assert.True(get<ComboBox>(f, "comboBox5").Visible);
                 Assert.All(outs, o => Assert.True(File.Exists(o)));
 

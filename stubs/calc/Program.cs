@@ -93,7 +93,7 @@ namespace calc_stub
                         foreach (string s in rec)
                             if (s.Trim() != "") d[m++] = double.Parse(s.Split(',')[0]) * factor;
                         hz[c] = double.Parse(f[2]);
-                        acc[c] = new double[Math.Max(m - 2, 0)];
+                        acc[c] = new double[m - 2];
                         for (j = 0; j < m - 2; j++)
                             acc[c][j] = (d[j + 2] - 2 * d[j + 1] + d[j]) * hz[c] * hz[c];
                         steps = Math.Min(steps, (int)((m - 3) / (hz[c] * dt) + 1e-9));
@@ -121,7 +121,7 @@ namespace calc_stub
                         for (k = n; k >= 1; k--)
                         {
                             sum += F[k];
-                            double q = dir_p < 0 ? 0 : sum, qy = 0.3 * W[k];
+                            double q = sum, qy = 0.3 * W[k];
                             double d = q <= qy ? q / K[k] : qy / K[k] + (q - qy) / (K[k] / 20);
                             for (int c = 0; c < 2; c++)
                             {
