@@ -16,8 +16,11 @@ runner=$(find ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 -maxdepth
 cp $runner studio/
 cd studio
 set +e
-MONO_IOMAP=all xvfb-run -a mono xunit.console.exe tests.dll -noappdomain -parallel none -xml results.xml
+rm -f results.xml
+# The runner writes to a file: a solver run that a test started may still print after it ends.
+MONO_IOMAP=all xvfb-run -a mono xunit.console.exe tests.dll -noappdomain -parallel none -xml results.xml > tests.log 2>&1
 rc=$?
+cat tests.log
 set -e
 passed=$(grep -o '<assembly [^>]*' results.xml | grep -o ' passed="[0-9]*"' | grep -o '[0-9]*' || echo 0)
 failed=$(grep -o '<assembly [^>]*' results.xml | grep -o ' failed="[0-9]*"' | grep -o '[0-9]*' || echo 0)

@@ -212,7 +212,6 @@ namespace wallstat1
                     }
                     checked { ++j; }
                 }
-                checked { ++i; }
             }
             // For a pushover, each storey's curve is searched for a softening point. A flag is set
             // once shear reaches 90% of the storey peak, and the first later step where shear

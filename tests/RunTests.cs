@@ -187,6 +187,10 @@ namespace wallstat1.Tests
             point(c, "安全限界", 0, 102, 63.5);
             point(c, "Ci 時", 0, 12, 12);
             point(c, "Ds 時", 0, 18, 18);
+            // storey 2 gets its markers too
+            point(c, "損傷限界", 1, 28, 14);
+            point(c, "Ci 時", 1, 12, 6);
+            point(c, "Ds 時", 1, 20, 10);
         }
 
         [Fact]
