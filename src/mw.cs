@@ -173,7 +173,12 @@ namespace wallstat1
             for (int k = 0; k <= floor_number; k++)
             {
                 int n = k;
-                ToolStripMenuItem item = new ToolStripMenuItem(k.ToString() + "階", null, (s, e) => view_floor = n);
+                ToolStripMenuItem item = new ToolStripMenuItem(k.ToString() + "階", null, (s, e) =>
+                {
+                    view_floor = n;
+                    foreach (ToolStripMenuItem other in floor_menu.DropDownItems) other.Checked = other == s;
+                });
+                item.Checked = k == 0;
                 floor_menu.DropDownItems.Add(item);
             }
             model_show();
