@@ -480,10 +480,9 @@ namespace wallstat1
                     }
                     break;
             }
-            // The SI value is taken over end_time / dt samples and scaled by ax, A1 and 100 only.
-            // For code-defined motions A1 stays 1, so the 0.2 factor of the second motion is not
-            // applied.
-            this.label30.Text = wave.calc_SI(ax * A1 * 100, (int)(double.Parse(this.end_time.Text) / dt));
+            // The SI value is taken over end_time / dt samples and scaled by ax, A1 and 100, and by
+            // the 0.2 of the second code-defined motion as its plot is.
+            this.label30.Text = wave.calc_SI(ax * A1 * 100 * (waves.SelectedIndex == 1 ? 0.2 : 1), (int)(double.Parse(this.end_time.Text) / dt));
         }
 
         private void 気象庁波形ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -653,6 +652,7 @@ namespace wallstat1
 
         private void soil_SelectedIndexChanged(object sender, EventArgs e)
         {
+            soil1 = soil.SelectedIndex + 1;
             wave_change();
         }
 
@@ -689,6 +689,7 @@ namespace wallstat1
             // up) are handled by the block below instead.
             switch (waves.SelectedIndex)
             {
+                case -1:
                 case 0:
                     StreamWriter sw1 = new StreamWriter(Application.StartupPath + "\\load.csv", false, Encoding.Default);
                     // Direction 0 puts the scale on the first (X) line and zeros the other two;
@@ -816,13 +817,12 @@ namespace wallstat1
 
                
 
-                // Each line is 1, an opening quote, the studio\wave path, then the stored name +
-                // "\"," + second and third fields from the load_ file, then the scale. All three
-                // directions get the textBox1 scale; the original fifth field stored in
-                // phase_x/y/z is not written here.
-                sw3.Write("1,\"" + Application.StartupPath.Remove(Application.StartupPath.Length - 7, 7) + "\\studio\\wave\\" + load_x[waves.SelectedIndex - 2] + ",{0}\r\n", double.Parse(textBox1.Text));
-                sw3.Write("1,\"" + Application.StartupPath.Remove(Application.StartupPath.Length - 7, 7) + "\\studio\\wave\\" + load_y[waves.SelectedIndex - 2] + ",{0}\r\n", double.Parse(textBox1.Text));
-                sw3.Write("1,\"" + Application.StartupPath.Remove(Application.StartupPath.Length - 7, 7) + "\\studio\\wave\\" + load_z[waves.SelectedIndex - 2] + ",{0}\r\n", double.Parse(textBox1.Text));
+                // Each line is the stored type, an opening quote, the studio\wave path, then the
+                // stored name + "\"," + second and third fields from the load_ file, then the
+                // stored fifth field (phase_x/y/z) times the textBox1 scale.
+                sw3.Write(load_type_x[waves.SelectedIndex - 2] + ",\"" + Application.StartupPath.Remove(Application.StartupPath.Length - 7, 7) + "\\studio\\wave\\" + load_x[waves.SelectedIndex - 2] + ",{0}\r\n", phase_x[waves.SelectedIndex - 2] * double.Parse(textBox1.Text));
+                sw3.Write(load_type_y[waves.SelectedIndex - 2] + ",\"" + Application.StartupPath.Remove(Application.StartupPath.Length - 7, 7) + "\\studio\\wave\\" + load_y[waves.SelectedIndex - 2] + ",{0}\r\n", phase_y[waves.SelectedIndex - 2] * double.Parse(textBox1.Text));
+                sw3.Write(load_type_z[waves.SelectedIndex - 2] + ",\"" + Application.StartupPath.Remove(Application.StartupPath.Length - 7, 7) + "\\studio\\wave\\" + load_z[waves.SelectedIndex - 2] + ",{0}\r\n", phase_z[waves.SelectedIndex - 2] * double.Parse(textBox1.Text));
                 sw3.Close();
                 calc.default1 = Application.StartupPath + "\\default1.ini";
             }

@@ -283,6 +283,9 @@ namespace wallstat1
 			{default1=Application.StartupPath+"\\default.ini";}
 		System.Diagnostics.Process.Start(Application.StartupPath+"\\calc.exe","-t \""+model+
 		    "\" -o \""+trj+"\" -p \""+parm+"\" -d \""+dataout+"\" -i \"" +default1+"\" -df 1 -calc 1 "+" -mode 1");
+		trj="";
+		dataout="";
+		mn="";
 	}
 
 	private void checkBox3_CheckedChanged(object sender, System.EventArgs e)

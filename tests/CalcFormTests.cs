@@ -129,6 +129,7 @@ namespace wallstat1.Tests
                 for (int k = 0; k < 3; k++)
                 {
                     soil.SelectedIndex = k;
+                    Assert.Equal(k + 1, calc.soil1);
                     waves.SelectedIndex = 0;
                     Assert.Equal("0.85", get<TextBox>(f, "textBox1").Text);
                     Assert.Equal(860, chart1.Series["x"].Points.Count);
@@ -157,6 +158,7 @@ namespace wallstat1.Tests
                 Assert.Empty(chart1.Series["x"].Points);
                 Assert.Equal(860, chart1.Series["y"].Points.Count);
                 Assert.Equal(large * 0.2, chart1.Series["y"].Points[300].YValues[0], 6);
+                Assert.InRange(double.Parse(get<Label>(f, "label30").Text.Split(' ')[1]), si[2] * 0.2 - 0.1, si[2] * 0.2 + 0.1);
                 Assert.Equal(calc.imax - 2, chart2.Series["y"].Points.Count);
             }
             finally
@@ -173,6 +175,11 @@ namespace wallstat1.Tests
             calc f = open();
             try
             {
+                // straight after opening: 極稀地震 on 第2種地盤 in X
+                answer(DialogResult.OK);
+                get<Button>(f, "button3").PerformClick();
+                Assert.Equal("1, BSL2_d.csv, 100, 1, 0.85\r\n1, BSL2_d.csv, 100, 1, 0\r\n1, BSL2_d.csv, 100, 1, 0\r\n", File.ReadAllText(load));
+                File.Delete(load);
                 get<ComboBox>(f, "soil").SelectedIndex = 1;
                 get<ComboBox>(f, "direction").SelectedIndex = 1;
                 get<ComboBox>(f, "waves").SelectedIndex = 1;
@@ -209,10 +216,11 @@ namespace wallstat1.Tests
                     if (o is file_name) d = (file_name)o;
                 }
                 TextBox[] boxes = (TextBox[])typeof(file_name).GetField("boxes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
-                Assert.Equal("a.trj", boxes[3].Text);
+                Assert.Equal(6, boxes.Length);
+                Assert.Equal("a.trj", boxes[2].Text);
                 Assert.Equal("", boxes[0].Text);
                 boxes[0].Text = "b.mod";
-                boxes[3].Text = "";
+                boxes[2].Text = "";
                 ((Button)d.AcceptButton).PerformClick();
                 Assert.Equal("b.mod", calc.model);
                 Assert.Equal("", calc.trj);
@@ -233,7 +241,7 @@ namespace wallstat1.Tests
             Directory.CreateDirectory(wdir);
             write_record(Path.Combine(wdir, "t_x.csv"), sine(1999, 0.3, 2.0));
             write_record(Path.Combine(wdir, "t_y.csv"), sine(1999, 1.0, 1.0));
-            File.WriteAllText(Path.Combine(wdir, "load_t.csv"), "1,t_x.csv,100,1,1\r\n1,t_y.csv,100,1,0.5\r\n1,t_x.csv,100,1,0\r\n");
+            File.WriteAllText(Path.Combine(wdir, "load_t.csv"), "1,t_x.csv,100,1,1\r\n1,t_y.csv,100,1,0.5\r\n4,t_x.csv,100,1,0\r\n");
             calc f = open();
             try
             {
@@ -265,7 +273,7 @@ namespace wallstat1.Tests
                 answer(DialogResult.OK);
                 get<Button>(f, "button3").PerformClick();
                 string root = dir.Remove(dir.Length - 7, 7) + "\\studio\\wave\\";
-                Assert.Equal("1,\"" + root + "t_x.csv\",100,1,1\r\n1,\"" + root + "t_y.csv\",100,1,1\r\n1,\"" + root + "t_x.csv\",100,1,1\r\n",
+                Assert.Equal("1,\"" + root + "t_x.csv\",100,1,1\r\n1,\"" + root + "t_y.csv\",100,1,0.5\r\n4,\"" + root + "t_x.csv\",100,1,0\r\n",
                     File.ReadAllText(Path.Combine(dir, "load.csv")));
                 Assert.Equal("2000000," + ini_text.Split('\n')[0].Split(',')[1] + "," + ini_text.Split('\n')[0].Split(',')[2].TrimEnd('\r'),
                     File.ReadAllLines(ini)[0]);

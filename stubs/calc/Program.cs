@@ -3,9 +3,12 @@
 // writes beside it (load.csv, ai.csv) and answers with a plain shear building:
 // - with -g (pushover): storey k of height h_k carries W_k (its floor and all above), stiffness
 //   K_k = 0.2 W_k / (h_k/120), yields at a shear of 0.3 W_k, then stiffens at K_k/20; the floor
-//   forces rise each step until a storey drift passes h_k/15 (ultimate step) or the step count;
+//   forces rise each step until a storey drift passes h_k/15 (ultimate step; the last step if the
+//   ini file's step count comes first);
 // - without -g (time history): the building as one oscillator of period 0.03 H with 5 % damping,
-//   driven by the X and Y ground accelerations, Newmark average acceleration.
+//   driven by the X and Y ground accelerations (type 1 lines: displacement records, type 4:
+//   acceleration records, times amplitude and factor), Newmark average acceleration, up to the
+//   ini file's end time (in 1e-5 s).
 // It prints N% as it goes, then OK (no storey drift past h_k/30) or NG, and writes the result
 // file (-o), the storey shears a step (-d) and the storey drifts a step (-mn).
 using System;
@@ -56,8 +59,8 @@ namespace calc_stub
                     K[k] = 0.2 * W[k] / (hk[k] / 120);
                 }
                 string[] f = File.ReadAllLines(ini, Encoding.Default)[0].Split(',');
-                steps = int.Parse(f[0]);
                 double dt = double.Parse(f[1]);
+                steps = push ? int.Parse(f[0]) : (int)Math.Round(double.Parse(f[0]) * 1e-5 / dt);
 
                 // load.csv: X, Y, Z lines "type, file, Hz, amplitude, factor"
                 string[] load = File.ReadAllLines(Path.Combine(dir, "load.csv"), Encoding.Default);
@@ -85,18 +88,19 @@ namespace calc_stub
                             inc[k] = wf[k] * factor * dt;
                         dir_p = c;
                     }
-                    else if (!push && c < 2 && type == 1 && factor != 0)
+                    else if (!push && c < 2 && (type == 1 || type == 4) && factor != 0)
                     {
                         string[] rec = File.ReadAllLines(Path.Combine(dir, file), Encoding.Default);
                         double[] d = new double[rec.Length];
                         int m = 0;
                         foreach (string s in rec)
-                            if (s.Trim() != "") d[m++] = double.Parse(s.Split(',')[0]) * factor;
+                            if (s.Trim() != "") d[m++] = double.Parse(s.Split(',')[0]) * double.Parse(f[3]) * factor;
                         hz[c] = double.Parse(f[2]);
-                        acc[c] = new double[m - 2];
-                        for (j = 0; j < m - 2; j++)
-                            acc[c][j] = (d[j + 2] - 2 * d[j + 1] + d[j]) * hz[c] * hz[c];
-                        steps = Math.Min(steps, (int)((m - 3) / (hz[c] * dt) + 1e-9));
+                        int e = type == 4 ? 0 : 2;      // a displacement record loses two samples to its second difference
+                        acc[c] = new double[m - e];
+                        for (j = 0; j < m - e; j++)
+                            acc[c][j] = type == 4 ? d[j] : (d[j + 2] - 2 * d[j + 1] + d[j]) * hz[c] * hz[c];
+                        steps = Math.Min(steps, (int)((m - e - 1) / (hz[c] * dt) + 1e-9));
                     }
                     else if (!push && c < 2 && type == 3)
                     {
@@ -176,6 +180,7 @@ namespace calc_stub
                     }
                 }
                 if (pct < 100) Console.WriteLine("100%");
+                if (push && ultimate_step == 0) ultimate_step = imax;
 
                 StringBuilder head = new StringBuilder();
                 head.Append(n + "," + imax + "," + yield_step + "," + ultimate_step + "\r\n");
