@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
@@ -40,6 +42,20 @@ namespace wallstat1.Tests
                 }
             };
             t.Start();
+        }
+
+        // Waits for the solver runs started from this folder (their command lines name its calc.exe) to end.
+        static void wait_solver()
+        {
+            for (int n = 0; n < 6000 && Directory.GetDirectories("/proc").Any(p => cmdline(p).Contains(dir + "\\calc.exe")); n++)
+            {
+                Thread.Sleep(10);
+            }
+        }
+
+        static string cmdline(string p)
+        {
+            try { return File.ReadAllText(p + "/cmdline"); } catch (Exception) { return ""; }
         }
 
         static calc open()
@@ -179,6 +195,7 @@ namespace wallstat1.Tests
                 answer(DialogResult.OK);
                 get<Button>(f, "button3").PerformClick();
                 Assert.Equal("1, BSL2_d.csv, 100, 1, 0.85\r\n1, BSL2_d.csv, 100, 1, 0\r\n1, BSL2_d.csv, 100, 1, 0\r\n", File.ReadAllText(load));
+                wait_solver();
                 File.Delete(load);
                 get<ComboBox>(f, "soil").SelectedIndex = 1;
                 get<ComboBox>(f, "direction").SelectedIndex = 1;
@@ -194,6 +211,32 @@ namespace wallstat1.Tests
                 Assert.Equal(dir + "\\default.ini", calc.default1);
                 Assert.Equal(dir + "\\test.mod", calc.model);
                 Assert.Equal("", calc.trj);
+            }
+            finally
+            {
+                wait_solver();
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void TrialRunPushesInTheChosenDirectionIntoOutTrj()
+        {
+            string load = Path.Combine(dir, "load.csv"), trj = Path.Combine(dir, "out.trj");
+            File.Delete(trj);
+            calc f = open();
+            try
+            {
+                get<ComboBox>(f, "direction").SelectedIndex = 1;
+                get<TextBox>(f, "speed").Text = "2";
+                answer(DialogResult.OK);
+                get<Button>(f, "button5").PerformClick();
+                Assert.Equal("3, 0, 0, 0, 0\r\n3, 0, 0, 0, 2\r\n3, 0, 0, 0, 0\r\n", File.ReadAllText(load));
+                Assert.Equal(dir + "\\default.ini", calc.default1);
+                // the next run gets its own names again
+                Assert.Equal("", calc.trj);
+                wait_solver();
+                Assert.True(File.Exists(trj));
             }
             finally
             {
@@ -278,6 +321,7 @@ namespace wallstat1.Tests
                 Assert.Equal("2000000," + ini_text.Split('\n')[0].Split(',')[1] + "," + ini_text.Split('\n')[0].Split(',')[2].TrimEnd('\r'),
                     File.ReadAllLines(ini)[0]);
                 Assert.Equal(dir + "\\default1.ini", calc.default1);
+                wait_solver();
                 f.Close();
 
                 // From the command line the run starts without a question, with the given time also for Y.
@@ -296,6 +340,7 @@ namespace wallstat1.Tests
             finally
             {
                 mw.AUTO_filename = mw.WAVE_name = mw.WAVE_time = mw.WAVE_direction = "";
+                wait_solver();
                 f.Close();
                 File.WriteAllText(ini, ini_text);
                 File.Delete(Path.Combine(wdir, "load_t.csv"));
