@@ -24,6 +24,8 @@ namespace main_data
             yield_step = int.Parse(str[2]);
             ultimate_step = int.Parse(str[3]);
             EleInc_r = mw.EleInc;
+            // No spring has passed d1 or d2 yet: model_view lowers br1/br2 to the first step it does.
+            for (i = 1; i <= mw.SprInc; i++) mw.br1[i] = mw.br2[i] = imax + 1;
             x0 = new double[imax + 1, floor_number_r + 1];
             y0 = new double[imax + 1, floor_number_r + 1];
             Qx = new double[imax + 1, floor_number_r + 1];

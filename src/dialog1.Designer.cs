@@ -6,13 +6,13 @@ namespace wallstat1 {
         public static bool direction_change = false;
 
         private System.ComponentModel.IContainer components = null;
-        internal Label name, j1_label, label6, namec;
-        Label j2_label, label1, label3, ratio_label, ratio_j_label;
+        internal Label name, j1_label, label6, namec, label3;
+        Label j2_label, label1, ratio_label, ratio_j_label;
         internal CheckBox e1_1, e2_1;
         CheckBox cc;
         internal TextBox b, h, j1_x, j1_y, j1_z, j2_x, j2_y, j2_z, ratio;
         TextBox ratio_j1, ratio_j2, textBox2;
-        ComboBox direction, comboBox2;
+        internal ComboBox direction, comboBox2;
         DataGridView dataGridView1, dataGridView2, dataGridView3, dataGridView1c;
         TabControl tabControl1, tabControl2;
         PictureBox pictureBox1, pictureBox2, pictureBox3;
@@ -199,7 +199,8 @@ namespace wallstat1 {
             this.ResumeLayout(false);
         }
 
-        // The grids: one read-only text column, whole rows selected, the marked row yellow on red.
+        // The grids: one read-only text column, whole rows selected, the marked row yellow on red;
+        // a selected row keeps its own colours, so only the mark shows.
         void grid(DataGridView g, string header) {
             g.Columns.Add("c0", header);
             g.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
@@ -209,8 +210,7 @@ namespace wallstat1 {
             g.RowHeadersVisible = false;
             g.MultiSelect = false;
             g.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            g.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.Yellow;
-            g.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Red;
+            g.CellFormatting += (s, e) => { e.CellStyle.SelectionBackColor = e.CellStyle.BackColor; e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor; };
         }
 
         Label caption(string text, int x, int y) {

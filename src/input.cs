@@ -32,7 +32,7 @@ namespace wallstat1
             max_x = -10000.0;
             max_y = -10000.0;
             max_z = -10000.0;
-            for (a = 1; a < mw.f_Inc; a++)
+            for (a = 1; a <= mw.f_Inc; a++)
             {
                 if (mw.f_x1[a] < min_x) min_x = mw.f_x1[a];
                 if (mw.f_x1[a] > max_x) max_x = mw.f_x1[a];
@@ -80,7 +80,7 @@ namespace wallstat1
             {
                 for (a = min_xl; a < max_xl + 1; a++)
                 {
-                    for (f = 1; f < mw.f_Inc; f++)
+                    for (f = 1; f <= mw.f_Inc; f++)
                     {
                         // Squared distance below 0.0001 means within 0.01 in each axis, which
                         // absorbs rounding in stored coordinates. Both ends of each member are

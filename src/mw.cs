@@ -181,13 +181,15 @@ namespace wallstat1
                 item.Checked = k == 0;
                 floor_menu.DropDownItems.Add(item);
             }
+            undo = selected_N = range_N = 0;
+            dialog.Hide();
             model_show();
         }
 
-        // The node at (px, py, pz), added when no node lies within 0.001.
-        static int node(double px, double py, double pz)
+        // The node at (px, py, pz), added when no node lies within 0.001 or when own.
+        static int node(double px, double py, double pz, bool own = false)
         {
-            for (int i = 1; i <= EleInc; i++)
+            for (int i = 1; i <= EleInc && !own; i++)
             {
                 if (Math.Abs(x0[i] - px) < 0.001 && Math.Abs(y0[i] - py) < 0.001 && Math.Abs(z0[i] - pz) < 0.001) return i;
             }
@@ -237,8 +239,6 @@ namespace wallstat1
             for (i = 1; i <= f_Inc; i++)
             {
                 spring(node(f_x1[i], f_y1[i], f_z1[i]), node(f_x2[i], f_y2[i], f_z2[i]), 1, f_ParmID[i]);
-                b[S_i[SprInc]] = f_b[i];
-                h[S_i[SprInc]] = f_h[i];
             }
             for (i = 1; i <= w_Inc; i++) panel(w_x1[i], w_y1[i], w_z1[i], w_x2[i], w_y2[i], w_z2[i], w_ParmID[i]);
             for (i = 1; i <= w2_Inc; i++) panel(w2_x1[i], w2_y1[i], w2_z1[i], w2_x2[i], w2_y2[i], w2_z2[i], w2_ParmID[i]);
@@ -269,6 +269,14 @@ namespace wallstat1
                 input.damper(damper_file);
             }
             for (i = 1; i <= b_Inc; i++) spring(bi[i], bj[i], parm_type[b_ParmID[i]], b_ParmID[i]);
+            // Each frame (spring i) is drawn from a start node of its own, without mass, that
+            // holds its section.
+            for (i = 1; i <= f_Inc; i++)
+            {
+                S_i[i] = node(f_x1[i], f_y1[i], f_z1[i], true);
+                b[S_i[i]] = f_b[i];
+                h[S_i[i]] = f_h[i];
+            }
 
             Max_x = Max_y = Max_z = -1e9;
             Min_x = Min_y = Min_z = 1e9;
@@ -395,26 +403,18 @@ namespace wallstat1
         // when add is true, and shows it in the property dialog.
         internal void select(int code, int n, bool add)
         {
-            if (add)
-            {
-                range_N = range_N + 1;
-                range[range_N] = n;
-                mouse_range = true;
-                selected_N = 0;
-            }
-            else
-            {
-                range_N = 0;
-                mouse_range = false;
-                selected_N = n;
-            }
+            // The boxes are filled with nothing selected, so their handlers change no element
+            // and no undo record.
+            int kept = range_N, u = undo;
+            selected_N = 0;
+            range_N = 0;
             int kind = code == 2 ? 1 : code == 4 ? 3 : code == 11 ? 6 : code;
             object[] k = Array.Find(kinds(), a => (int)a[0] == kind);
             code = kind;
             double[] x1 = (double[])k[3], y1 = (double[])k[4], z1 = (double[])k[5], x2 = (double[])k[6], y2 = (double[])k[7], z2 = (double[])k[8];
             bool flat = Math.Abs(z2[n] - z1[n]) < 0.001;
             string label = (string)k[1];
-            if (code == 1 && flat) { code = 2; label = "横架材"; }
+            if (code == 1 && f_ele[n] == 2) { code = 2; label = "横架材"; }
             if (code == 3 && flat) { code = 4; label = "床"; }
             if (code == 6 && flat) { code = 11; label = "床2"; }
             element = code;
@@ -426,10 +426,14 @@ namespace wallstat1
             dialog.j1_z.Text = z1[n].ToString();
             dialog.j2_x.Text = x2[n].ToString();
             dialog.j2_y.Text = y2[n].ToString();
-            dialog.j2_z.Text = z2[n].ToString();
+            // 床, 床2: 2端 Z is the top of the slope.
+            double[] zm = code == 4 ? w_zm : code == 11 ? w2_zm : null;
+            dialog.j2_z.Text = (zm == null ? z2[n] : z1[n] + zm[n]).ToString();
+            if (zm != null) dialog.direction.SelectedIndex = (code == 4 ? w_diag : w2_diag)[n] == 3 ? 0 : 1;
+            dialog.label3.Visible = dialog.direction.Visible = zm != null && zm[n] != 0;
             bool frame = code == 1 || code == 2;
-            dialog.b.Text = frame ? f_b[n].ToString() : "";
-            dialog.h.Text = frame ? f_h[n].ToString() : "";
+            dialog.b.Text = frame ? f_b[n].ToString() : code == 14 ? (o_z2[n] - w_floor[view_floor]).ToString() : code == 15 ? m_g[n].ToString() : "";
+            dialog.h.Text = frame ? f_h[n].ToString() : code == 14 ? (o_z1[n] - w_floor[view_floor]).ToString() : code == 15 ? m_g[n].ToString() : "";
             if (frame)
             {
                 dialog.e1_1.Checked = f_e1[n] == 1;
@@ -437,6 +441,18 @@ namespace wallstat1
             }
             double[] r = code == 3 || code == 4 ? w_r : code == 6 || code == 11 ? w2_r : code == 10 ? w3_r : code == 5 ? b_r : code == 9 ? p_r : null;
             dialog.ratio.Text = r == null ? "" : r[n].ToString();
+            undo = u;
+            if (add)
+            {
+                range_N = kept + 1;
+                range[range_N] = n;
+                mouse_range = true;
+            }
+            else
+            {
+                mouse_range = false;
+                selected_N = n;
+            }
             dialog.j1_label.Text = "";
             dialog.j1_label.Text = code == 1 ? "柱脚接合部" : code == 2 ? "1端接合部" : "";
             dialog.namec.Text = "";

@@ -11,15 +11,18 @@ namespace wallstat1.Tests
     // The property dialog as mw fills it when an element is picked.
     public class DialogTests
     {
-        // Two ground-floor columns (joints ホールダウン and 金物A), a beam, a wall, a CLT panel;
+        // Two ground-floor columns (joints ホールダウン and 金物A), a sloped beam, a wall, a floor sloped
+        // 0.45 up Y, an opening, a weight area, a CLT panel;
         // specs of types 1, 2, 5, 20 (not a joint: the bound is excluded), 21 and 1000 (CLT).
         static readonly string model = string.Join("\n",
             "storeys,2,0.91", "0,2.9,5.8", "0,60,40",
             "[frame],3",
             "1,0,0,0,0,0,2.9,1,1,0.105,0.105,1,2,5",
             "1,3.64,0,0,3.64,0,2.9,1,1,0.105,0.105,1,2,5",
-            "2,0,0,2.9,3.64,0,2.9,0,0,0.105,0.24,3,2,2",
-            "[wall],1", "0,0,0,3.64,0,2.9,4",
+            "2,0,0,2.9,3.64,0,3.4,0,0,0.105,0.24,3,2,2",
+            "[wall],2", "0,0,0,3.64,0,2.9,4", "0,0,2.9,3.64,3.64,2.9,4,2,0.45",
+            "[opening],1", "0.91,0,0.9,2.73,0,2",
+            "[area],1", "0,0,2.9,3.64,3.64,2.9,1.5",
             "[CLT],1", "0,3.64,0,3.64,3.64,2.9,0.15,0.9,2,6,0,0,0,0,0,0,0,0",
             "[parm],8",
             "1,1,0,0,0,0,0,0,柱105",
@@ -68,10 +71,16 @@ namespace wallstat1.Tests
             return g.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray();
         }
 
+        // The rows drawn yellow, the grid's tab brought to the front.
         static string[] marked(DataGridView g)
         {
-            return g.Rows.Cast<DataGridViewRow>().Where(r => r.DefaultCellStyle.BackColor == Color.Yellow && r.DefaultCellStyle.ForeColor == Color.Red)
-                .Select(r => (string)r.Cells[0].Value).ToArray();
+            for (Control c = g; c.Parent != null; c = c.Parent) if (c.Parent is TabControl t) t.SelectedTab = (TabPage)c;
+            using (Bitmap bmp = new Bitmap(g.Width, g.Height))
+            {
+                g.DrawToBitmap(bmp, new Rectangle(Point.Empty, g.Size));
+                return g.Rows.Cast<DataGridViewRow>().Where(r => bmp.GetPixel(g.GetRowDisplayRectangle(r.Index, true).Right - 4, g.GetRowDisplayRectangle(r.Index, true).Top + 4).ToArgb() == Color.Yellow.ToArgb())
+                    .Select(r => (string)r.Cells[0].Value).ToArray();
+            }
         }
 
         [Fact]
@@ -92,6 +101,8 @@ namespace wallstat1.Tests
                 double_click(g, "柱120");
                 Assert.Equal(7, mw.f_ParmID[1]);
                 Assert.Equal(7, mw.last_c_ParmID);
+                // picking the beam keeps the record
+                select(f, 1, 3, false);
                 raise(d, "OnKeyDown", ctrl_z);
                 Assert.Equal(1, mw.f_ParmID[1]);
 
@@ -99,6 +110,7 @@ namespace wallstat1.Tests
                 select(f, 1, 1, true);
                 select(f, 1, 2, true);
                 Assert.Equal(2, mw.range_N);
+                Assert.Equal(0, mw.f_x2[1]);
                 Assert.Empty(marked(g));
                 double_click(g, "柱120");
                 Assert.Equal(new[] { 7, 7 }, new[] { mw.f_ParmID[1], mw.f_ParmID[2] });
@@ -122,7 +134,7 @@ namespace wallstat1.Tests
                 Assert.Equal(new[] { "ホールダウン" }, marked(g2));
                 Assert.Equal(new[] { "金物A" }, marked(g3));
 
-                // The beam: 1端接合部, both ends ホールダウン.
+                // The beam, sloped but of kind 2: 1端接合部, both ends ホールダウン.
                 select(f, 1, 3, false);
                 Assert.Equal("横架材", get<Label>(d, "name").Text);
                 Assert.Equal("1端接合部", get<Label>(d, "j1_label").Text);
@@ -148,6 +160,16 @@ namespace wallstat1.Tests
                 get<TextBox>(d, "b").Text = "";
                 get<TextBox>(d, "j2_x").Text = "-";
                 Assert.Equal(new[] { 0.12, 0.5 }, new[] { mw.f_b[1], mw.f_x2[1] });
+
+                // The sloped floor shows the top of its slope and keeps it; the opening its top and
+                // bottom above the floor; the weight area its weight.
+                select(f, 3, 2, false);
+                Assert.Equal(new[] { "床", "3.35", "Y方向" }, new[] { get<Label>(d, "name").Text, get<TextBox>(d, "j2_z").Text, get<ComboBox>(d, "direction").Text });
+                Assert.Equal(new[] { 2, 0.45 }, new[] { mw.w_diag[2], mw.w_zm[2] });
+                select(f, 14, 1, false);
+                Assert.Equal(new[] { "2", "0.9" }, new[] { get<TextBox>(d, "b").Text, get<TextBox>(d, "h").Text });
+                select(f, 15, 1, false);
+                Assert.Equal("1.5", get<TextBox>(d, "b").Text);
             }
         }
 

@@ -26,12 +26,17 @@ namespace wallstat1.Tests
         [Fact]
         public void OpenBuildsNodesSpringsMassesAndDampers()
         {
-            using (var f = new mw(new[] { house }))
+            // opened after a model with a wall3 and a floor plane, which leave nothing behind
+            string first = Path.Combine(Path.GetTempPath(), "first.mod");
+            File.WriteAllLines(first, new[] { "first,1,0.91", "0,2.9", "0,10", "[wall3],1", "0,0,0,0.91,0,2.9,4", "[panel],1", "0,0,2.9,0.91,0.91,2.9,4" });
+            using (var f = new mw(new[] { first }))
             {
+                f.open(house);
                 Assert.Equal("house", mw.title);
                 Assert.True(File.Exists(Path.Combine(Application.StartupPath, "test.mod")));
-                // 4 corners at 3 levels; 16 frames, a crossed wall pair and a crossed damper pair.
-                Assert.Equal(12, mw.EleInc);
+                // 4 corners at 3 levels and a start node of each frame's own; 16 frames, a crossed
+                // wall pair and a crossed damper pair.
+                Assert.Equal(28, mw.EleInc);
                 Assert.Equal(20, mw.SprInc);
                 Assert.All(Enumerable.Range(1, 16), i => Assert.Equal(1, mw.typ[i]));
                 Assert.Equal(0, mw.S_i[21]);
@@ -55,6 +60,8 @@ namespace wallstat1.Tests
                     Assert.Equal(mw.w_weight[k], sum, 6);
                 }
                 Assert.Equal(0.105, mw.b[mw.S_i[1]]);
+                // the storey-2 column and the beam that start at (0,0) each keep their section
+                Assert.Equal(new[] { 0.105, 0.24 }, new[] { mw.h[mw.S_i[5]], mw.h[mw.S_i[9]] });
                 Assert.Equal(5.8, mw.Max_z);
 
                 mw.wall_capacity(1);
@@ -79,6 +86,15 @@ namespace wallstat1.Tests
                 f.Undo();
                 Assert.Equal(0.105, mw.f_b[1]);
                 Assert.Equal(0, mw.undo);
+
+                // opening a model drops the record and hides the dialog; a pick does not bring it back
+                f.dialog.b.Text = "0.15";
+                f.dialog.b.Text = "0.18";
+                f.open(house);
+                Assert.False(f.dialog.Visible);
+                f.select(1, 2, false);
+                f.Undo();
+                Assert.Equal(0.105, mw.f_b[1]);
             }
         }
 
@@ -97,6 +113,15 @@ namespace wallstat1.Tests
                 Assert.Equal(22, mw.SprInc);
                 // A floor pair: (x1,y1)-(x2,y2) and (x2,y1)-(x1,y2) at its level.
                 Assert.Equal(new[] { 3.64, 0, 2.9, 0, 3.64, 2.9 }, ends(20));
+
+                // a bay whose last corner post is the last frame line
+                string bay = Path.Combine(Path.GetTempPath(), "bay.mod");
+                File.WriteAllLines(bay, new[] { "bay,1,0.91", "0,2.9", "0,10", "[frame],4", "1,0,0,0,0,0,2.9,1,1,0.105,0.105,1,2,2",
+                    "1,3.64,0,0,3.64,0,2.9,1,1,0.105,0.105,1,2,2", "1,0,3.64,0,0,3.64,2.9,1,1,0.105,0.105,1,2,2", "1,3.64,3.64,0,3.64,3.64,2.9,1,1,0.105,0.105,1,2,2" });
+                f.open(bay);
+                mw.view_floor = 1;
+                input.auto_floor();
+                Assert.Equal(1, mw.w_Inc);
             }
         }
     }
