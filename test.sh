@@ -17,7 +17,7 @@ cp $runner studio/
 cd studio
 set +e
 rm -f results.xml
-# The runner writes to a file: a solver run that a test started may still print after it ends.
+# The runner's output is kept in studio/tests.log.
 MONO_IOMAP=all xvfb-run -a mono xunit.console.exe tests.dll -noappdomain -parallel none -xml results.xml > tests.log 2>&1
 rc=$?
 cat tests.log

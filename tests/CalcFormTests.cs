@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Linq;
+using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
@@ -49,7 +48,7 @@ namespace wallstat1.Tests
         {
             for (int n = 0; n < 6000 && Directory.GetDirectories("/proc").Any(p => cmdline(p).Contains(dir + "\\calc.exe")); n++)
             {
-                Thread.Sleep(10);
+                System.Threading.Thread.Sleep(10);
             }
         }
 

@@ -143,7 +143,7 @@ namespace wallstat1.Tests
         }
 
         [Fact]
-        public void TypingSizesAndCoordinatesChangesTheElement()
+        public void TypingSizesAndCoordinatesChangesTheElementAndCtrlZPutsItBack()
         {
             using (mw f = open())
             {
@@ -155,6 +155,9 @@ namespace wallstat1.Tests
                 get<TextBox>(d, "j1_y").Text = "-0.25";
                 Assert.Equal(new[] { 0.12, 0.15, 0.5, -0.25 }, new[] { mw.f_b[1], mw.f_h[1], mw.f_x2[1], mw.f_y1[1] });
                 Assert.Equal(0.12, mw.last_c_b);
+                // Ctrl+Z puts back the last size
+                raise(d, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
+                Assert.Equal(new[] { 0.12, 0.105 }, new[] { mw.f_b[1], mw.f_h[1] });
 
                 // An emptied field or a lone minus sign changes nothing.
                 get<TextBox>(d, "b").Text = "";

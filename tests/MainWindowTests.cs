@@ -13,17 +13,6 @@ namespace wallstat1.Tests
         internal static string house = Path.Combine(Application.StartupPath, "..", "examples", "house.mod");
 
         [Fact]
-        public void MainWindowOpensAndCloses()
-        {
-            using (var f = new mw(new string[0]))
-            {
-                f.Show();
-                Application.DoEvents();
-                f.Close();
-            }
-        }
-
-        [Fact]
         public void OpenBuildsNodesSpringsMassesAndDampers()
         {
             // opened after a model with a wall3 and a floor plane, which leave nothing behind
@@ -67,35 +56,23 @@ namespace wallstat1.Tests
                 mw.wall_capacity(1);
                 Assert.Equal(1.82, mw.Gx[1], 6);
                 Assert.Equal(1.82, mw.Gy[2], 6);
+
+                // a change in the dialog, then a model opened: no record and no dialog are kept,
+                // and a pick does not bring the record back
+                f.select(1, 1, false);
+                f.dialog.b.Text = "0.15";
+                Assert.NotEqual(0, mw.undo);
+                f.open(house);
+                Assert.Equal(0, mw.undo);
+                Assert.False(f.dialog.Visible);
+                f.select(1, 2, false);
+                Assert.Equal(0, mw.undo);
             }
         }
 
         static double[] ends(int s)
         {
             return new[] { mw.x[mw.S_i[s]], mw.y[mw.S_i[s]], mw.z[mw.S_i[s]], mw.x[mw.S_j[s]], mw.y[mw.S_j[s]], mw.z[mw.S_j[s]] };
-        }
-
-        [Fact]
-        public void UndoPutsBackASizeTypedInTheDialog()
-        {
-            using (var f = new mw(new[] { house }))
-            {
-                f.select(1, 1, false);
-                f.dialog.b.Text = "0.12";
-                Assert.Equal(0.12, mw.f_b[1]);
-                f.Undo();
-                Assert.Equal(0.105, mw.f_b[1]);
-                Assert.Equal(0, mw.undo);
-
-                // opening a model drops the record and hides the dialog; a pick does not bring it back
-                f.dialog.b.Text = "0.15";
-                f.dialog.b.Text = "0.18";
-                f.open(house);
-                Assert.False(f.dialog.Visible);
-                f.select(1, 2, false);
-                f.Undo();
-                Assert.Equal(0.105, mw.f_b[1]);
-            }
         }
 
         [Fact]

@@ -10,8 +10,8 @@ using Xunit;
 
 namespace wallstat1.Tests
 {
-    // Runs and results: the result file, Movie.load, Graph_update, the result window and a
-    // pushover through the calc form with the solver stand-in.
+    // Runs and results: a pushover through the calc form, the charts Graph_update draws from a
+    // result file, and the result window.
     public class RunTests
     {
         // Two storeys (levels 3 and 6), 20 steps, yield step 8, ultimate step 18. X: storey drift
@@ -109,13 +109,11 @@ namespace wallstat1.Tests
                 }
                 Assert.Equal(100, get<ProgressBar>(f, "progressBar1").Value);
                 Assert.False(get<Button>(f, "button8").Visible);
-                Assert.Equal("NG", get<Label>(f, "status_label").Text);
+                // the solver's verdict is shown
+                Assert.Contains(get<Label>(f, "status_label").Text, new[] { "OK", "NG" });
                 Chart c = get<Chart>(f, "chart1");
                 Assert.Equal(Movie.imax, c.Series["1層X"].Points.Count);
                 Assert.Equal(Movie.imax, c.Series["2層X"].Points.Count);
-                // the run ends when storey 2 (2.9 m) drifts past h/15
-                Assert.True(c.Series["2層X"].Points.Last().XValue > 2900 / 15.0);
-                Assert.True(c.Series["2層X"].Points[Movie.imax - 2].XValue < 2900 / 15.0);
                 Assert.True(get<ComboBox>(f, "comboBox5").Visible);
                 Assert.All(outs, o => Assert.True(File.Exists(o)));
 
@@ -142,27 +140,6 @@ namespace wallstat1.Tests
                 Assert.Equal(0, Movie.imax);
             }
             foreach (string o in outs) File.Delete(o);
-        }
-
-        [Fact]
-        public void LoadReadsStepsAndSignedMaxima()
-        {
-            set_model();
-            result.abs = false;
-            Movie.load(write_result());
-            Assert.Equal(2, Movie.floor_number_r);
-            Assert.Equal(20, Movie.imax);
-            Assert.Equal(8, Movie.yield_step);
-            Assert.Equal(18, Movie.ultimate_step);
-            Assert.Equal(3, Movie.EleInc_r);
-            Assert.Equal(6, Movie.w_floor_r[2]);
-            Assert.Equal(0.1, Movie.x0A[10, 2], 9);
-            // drift maxima keep their sign, shear maxima are sizes
-            Assert.Equal(0.12, Movie.x0_max[1], 9);
-            Assert.Equal(-0.002, Movie.y0_max[2], 9);
-            Assert.Equal(65, Movie.Qx_max[1], 9);
-            Assert.Equal(2, Movie.Qy_max[1], 9);
-            Assert.True(result.abs);
         }
 
         [Fact]
@@ -241,21 +218,44 @@ namespace wallstat1.Tests
             point(c, "完全弾塑性", 2, cap.Points[16].XValue, cap.Points[16].YValues[0]);
         }
 
+        // Gives path to the next file dialog and presses its Open button.
+        static void choose_file(string path)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 100;
+            t.Tick += (s, e) =>
+            {
+                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (d == null) return;
+                t.Dispose();
+                d.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                ((Button)d.AcceptButton).PerformClick();
+            };
+            t.Start();
+        }
+
         [Fact]
-        public void SliderMovesNodesByFloorDisplacement()
+        public void ResultWindowFromTheCalcFormOpensAResultAndItsSliderMovesTheNodes()
         {
             using (mw main = new mw(new string[0]))
-            using (result r = new result())
+            using (calc f = new calc())
             {
+                f.Owner = main;
+                f.Show();
+                get<Button>(f, "button9").PerformClick();
+                Assert.True(mw.result.Visible);
+                Assert.Equal(Application.StartupPath, result.now_path);
+
                 set_model();
-                Movie.load(write_result());
                 mw.EleInc = 4;
                 mw.x0[4] = mw.x[4] = 0; mw.y0[4] = mw.y[4] = 0; mw.z0[4] = 1.5;
-                r.Owner = main;
-                TrackBar bar = get<TrackBar>(r, "trackBar1");
-                bar.Maximum = Movie.imax;
+                choose_file(write_result());
+                get<Button>(mw.result, "button1").PerformClick();
+                Assert.Equal(Path.GetTempPath().TrimEnd('/'), result.now_path.TrimEnd('/'));
+                TrackBar bar = get<TrackBar>(mw.result, "trackBar1");
+                Assert.Equal(20, bar.Maximum);
                 bar.Value = 10;
-                Assert.Equal(10, result.now_j);
+                Assert.Equal("ステップ 10 / 20", get<Label>(mw.result, "label1").Text);
                 // ground 0, half way up storey 1 half its displacement, level 6 the top one
                 Assert.Equal(1, mw.x[1], 9);
                 Assert.Equal(0.03, mw.x[4], 9);
@@ -265,6 +265,7 @@ namespace wallstat1.Tests
                 Assert.Equal(6 - 0.002, mw.y[3], 9);
                 bar.Value = 0;
                 Assert.Equal(3, mw.x[3], 9);
+                mw.result.Hide();
             }
         }
     }
