@@ -85,6 +85,16 @@ namespace wallstat1.Tests
             t.Start();
         }
 
+        // Lets the form run until done holds, at most 30 s.
+        static void wait(Func<bool> done)
+        {
+            for (int n = 0; n < 3000 && !done(); n++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
         [Fact]
         public void PushoverRunsTheSolverAndDrawsTheCurves()
         {
@@ -102,11 +112,7 @@ namespace wallstat1.Tests
                 Application.DoEvents();
                 answer_ok();
                 f.GetType().GetMethod("button4_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
-                for (int n = 0; n < 3000 && calc.trj != ""; n++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
+                wait(() => calc.trj == "");
                 Assert.Equal(100, get<ProgressBar>(f, "progressBar1").Value);
                 Assert.False(get<Button>(f, "button8").Visible);
                 // the solver's verdict is shown
@@ -123,17 +129,9 @@ namespace wallstat1.Tests
                 Movie.imax = 0;
                 answer_ok();
                 f.GetType().GetMethod("button4_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
-                for (int n = 0; n < 3000 && get<ProgressBar>(f, "progressBar1").Value < 5; n++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
+                wait(() => get<ProgressBar>(f, "progressBar1").Value >= 5);
                 get<Button>(f, "button8").PerformClick();
-                for (int n = 0; n < 3000 && calc.trj != ""; n++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
+                wait(() => calc.trj == "");
                 Assert.True(calc.proc.HasExited);
                 Assert.False(get<Button>(f, "button8").Visible);
                 Assert.False(File.Exists(outs[0]));
