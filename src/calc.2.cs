@@ -523,24 +523,30 @@ namespace wallstat1
             {
                 sr = new StreamReader(file[i], Encoding.Default);
 
-                load_x[i] = sr.ReadLine();
-                load_type_x[i] = int.Parse(load_x[i].Split(',')[0]);
-                phase_x[i] = double.Parse(load_x[i].Split(',')[4]);
-                // The type and phase fields are split off, and the rest is kept as name +
-                // quote-comma + frequency + comma + amplitude. This lets button3_Click close the
-                // quoted path it opens.
-                load_x[i] = load_x[i].Split(',')[1] + "\"," + load_x[i].Split(',')[2] + "," + load_x[i].Split(',')[3];
+                try
+                {
+                    load_x[i] = sr.ReadLine();
+                    load_type_x[i] = int.Parse(load_x[i].Split(',')[0]);
+                    phase_x[i] = double.Parse(load_x[i].Split(',')[4]);
+                    // The type and phase fields are split off, and the rest is kept as name +
+                    // quote-comma + frequency + comma + amplitude. This lets button3_Click close the
+                    // quoted path it opens.
+                    load_x[i] = load_x[i].Split(',')[1] + "\"," + load_x[i].Split(',')[2] + "," + load_x[i].Split(',')[3];
 
-                load_y[i] = sr.ReadLine();
-                load_type_y[i] = int.Parse(load_y[i].Split(',')[0]);
-                phase_y[i] = double.Parse(load_y[i].Split(',')[4]);
-                load_y[i] = load_y[i].Split(',')[1] + "\"," + load_y[i].Split(',')[2] + "," + load_y[i].Split(',')[3];
+                    load_y[i] = sr.ReadLine();
+                    load_type_y[i] = int.Parse(load_y[i].Split(',')[0]);
+                    phase_y[i] = double.Parse(load_y[i].Split(',')[4]);
+                    load_y[i] = load_y[i].Split(',')[1] + "\"," + load_y[i].Split(',')[2] + "," + load_y[i].Split(',')[3];
 
-                load_z[i] = sr.ReadLine();
-                load_type_z[i] = int.Parse(load_z[i].Split(',')[0]);
-                phase_z[i] = double.Parse(load_z[i].Split(',')[4]);
-                load_z[i] = load_z[i].Split(',')[1] + "\"," + load_z[i].Split(',')[2] + "," + load_z[i].Split(',')[3];
-                sr.Close();
+                    load_z[i] = sr.ReadLine();
+                    load_type_z[i] = int.Parse(load_z[i].Split(',')[0]);
+                    phase_z[i] = double.Parse(load_z[i].Split(',')[4]);
+                    load_z[i] = load_z[i].Split(',')[1] + "\"," + load_z[i].Split(',')[2] + "," + load_z[i].Split(',')[3];
+                }
+                finally
+                {
+                    sr.Close();
+                }
                 // Removing 10 characters assumes the path begins with "wave\load_", e.g.
                 // "wave\load_kobe.csv" gives "kobe". Files in subfolders keep the folder in their
                 // name.
@@ -581,21 +587,27 @@ namespace wallstat1
             {
                 sr = new StreamReader(file[i], Encoding.Default);
 
-                load_x[i] = sr.ReadLine();
-                load_type_x[i] = int.Parse(load_x[i].Split(',')[0]);
-                phase_x[i] = double.Parse(load_x[i].Split(',')[4]);
-                load_x[i] = load_x[i].Split(',')[1] + "\"," + load_x[i].Split(',')[2] + "," + load_x[i].Split(',')[3];
+                try
+                {
+                    load_x[i] = sr.ReadLine();
+                    load_type_x[i] = int.Parse(load_x[i].Split(',')[0]);
+                    phase_x[i] = double.Parse(load_x[i].Split(',')[4]);
+                    load_x[i] = load_x[i].Split(',')[1] + "\"," + load_x[i].Split(',')[2] + "," + load_x[i].Split(',')[3];
 
-                load_y[i] = sr.ReadLine();
-                load_type_y[i] = int.Parse(load_y[i].Split(',')[0]);
-                phase_y[i] = double.Parse(load_y[i].Split(',')[4]);
-                load_y[i] = load_y[i].Split(',')[1] + "\"," + load_y[i].Split(',')[2] + "," + load_y[i].Split(',')[3];
+                    load_y[i] = sr.ReadLine();
+                    load_type_y[i] = int.Parse(load_y[i].Split(',')[0]);
+                    phase_y[i] = double.Parse(load_y[i].Split(',')[4]);
+                    load_y[i] = load_y[i].Split(',')[1] + "\"," + load_y[i].Split(',')[2] + "," + load_y[i].Split(',')[3];
 
-                load_z[i] = sr.ReadLine();
-                load_type_z[i] = int.Parse(load_z[i].Split(',')[0]);
-                phase_z[i] = double.Parse(load_z[i].Split(',')[4]);
-                load_z[i] = load_z[i].Split(',')[1] + "\"," + load_z[i].Split(',')[2] + "," + load_z[i].Split(',')[3];
-                sr.Close();
+                    load_z[i] = sr.ReadLine();
+                    load_type_z[i] = int.Parse(load_z[i].Split(',')[0]);
+                    phase_z[i] = double.Parse(load_z[i].Split(',')[4]);
+                    load_z[i] = load_z[i].Split(',')[1] + "\"," + load_z[i].Split(',')[2] + "," + load_z[i].Split(',')[3];
+                }
+                finally
+                {
+                    sr.Close();
+                }
                 load_name[i] = file[i].Remove(0, 10);
                 load_name[i] = load_name[i].Split('.')[0];
                 waves.Items.Add(load_name[i]);
@@ -855,11 +867,12 @@ namespace wallstat1
             // in above but not passed here.
             System.Diagnostics.Process.Start(Application.StartupPath + "\\calc.exe", "-t \"" + model + "\" " + "-o \"" + trj + "\" " + "-p \"" + parm + "\" " + "-d \"" + dataout + "\""
             + " -i \"" + default1 + "\" -df 1 -calc 1 -mode 1 ");
-            // trj, dataout and mn are cleared after launch so the next run falls back to the
-            // defaults unless they are set again.
+            // trj, dataout, mn and default1 are cleared after launch so the next run falls back to
+            // its own defaults unless they are set again.
             trj = "";
             dataout = "";
             mn = "";
+            default1 = "";
         }
 
         private void checkBox4_CheckedChanged(object sender, EventArgs e)

@@ -28,27 +28,33 @@ namespace wallstat1
 		StreamReader sr;
 		int default1_line;
 		sr=new StreamReader(Application.StartupPath+"\\default1.ini",System.Text.Encoding.Default);
-		default1_line=0;
-		temp_s[0]=sr.ReadLine();
-		// Field 0 of the first ini line is replaced with the step count. That is the duration
-		// divided by the time step in field 1, truncated. Example: 30 / 0.01 gives 3000.
-		temp_s[0]=((int)(double.Parse(textBox7.Text)/double.Parse(temp_s[0].Split(',')[1]))).ToString()
-		                    +","+temp_s[0].Split(',')[1]+","+temp_s[0].Split(',')[2];
-		dt=double.Parse(temp_s[0].Split(',')[1]);
-		temp_s[1]=sr.ReadLine();
-		default1_line=1;
-		while(sr.Peek()>-1)
+		try
 		{
-			default1_line++;
-			temp_s[default1_line]=sr.ReadLine();
+			default1_line=0;
+			temp_s[0]=sr.ReadLine();
+			// Field 0 of the first ini line is replaced with the step count. That is the duration
+			// divided by the time step in field 1, truncated. Example: 30 / 0.01 gives 3000.
+			temp_s[0]=((int)(double.Parse(textBox7.Text)/double.Parse(temp_s[0].Split(',')[1]))).ToString()
+			                    +","+temp_s[0].Split(',')[1]+","+temp_s[0].Split(',')[2];
+			dt=double.Parse(temp_s[0].Split(',')[1]);
+			temp_s[1]=sr.ReadLine();
+			default1_line=1;
+			while(sr.Peek()>-1)
+			{
+				default1_line++;
+				temp_s[default1_line]=sr.ReadLine();
+			}
+			// A third line whose first field is 1 is rewritten with a leading 0 followed by the two
+			// values entered for the base condition.
+			if(default1_line>=2 && int.Parse(temp_s[2].Split(',')[0])==1)
+			{
+				temp_s[2]="0,"+textBox2.Text+","+textBox3.Text;
+			}
 		}
-		// A third line whose first field is 1 is rewritten with a leading 0 followed by the two
-		// values entered for the base condition.
-		if(default1_line>=2 && int.Parse(temp_s[2].Split(',')[0])==1)
+		finally
 		{
-			temp_s[2]="0,"+textBox2.Text+","+textBox3.Text;
+			sr.Close();
 		}
-		sr.Close();
 
 		StreamWriter sw;
 		sw=new StreamWriter(Application.StartupPath+"\\default1.ini",false,System.Text.Encoding.Default);
@@ -115,19 +121,25 @@ namespace wallstat1
 		else if(comboBox1.SelectedIndex==1)
 		{
 			sw=new StreamWriter(Application.StartupPath+"\\load.csv",false,System.Text.Encoding.Default);
-			if(push_direction.SelectedIndex==0)
+			try
 			{
-				sw.Write("3, 0, 0, 0, {0}\r\n",double.Parse(speed.Text));
-				sw.Write("3, 0, 0, 0, 0\r\n");
-				sw.Write("3, 0, 0, 0, 0\r\n");
+				if(push_direction.SelectedIndex==0)
+				{
+					sw.Write("3, 0, 0, 0, {0}\r\n",double.Parse(speed.Text));
+					sw.Write("3, 0, 0, 0, 0\r\n");
+					sw.Write("3, 0, 0, 0, 0\r\n");
+				}
+				else
+				{
+					sw.Write("3, 0, 0, 0, 0\r\n");
+					sw.Write("3, 0, 0, 0, {0}\r\n",double.Parse(speed.Text));
+					sw.Write("3, 0, 0, 0, 0\r\n");
+				}
 			}
-			else
+			finally
 			{
-				sw.Write("3, 0, 0, 0, 0\r\n");
-				sw.Write("3, 0, 0, 0, {0}\r\n",double.Parse(speed.Text));
-				sw.Write("3, 0, 0, 0, 0\r\n");
+				sw.Close();
 			}
-			sw.Close();
 		}
 
 		if(push_direction.SelectedIndex==0)
@@ -236,6 +248,8 @@ namespace wallstat1
 		chart2.Series.Clear();
 		chart2.ChartAreas.Clear();
 		do_calc(check);
+		// the ini is named again by the next run, which may be of another kind
+		default1="";
 	}
 
 	private void button7_Click(object sender, System.EventArgs e)
@@ -256,19 +270,25 @@ namespace wallstat1
 		                                MessageBoxButtons.OKCancel,MessageBoxIcon.Warning,MessageBoxDefaultButton.Button2)==DialogResult.Cancel) return;
 
 		sw=new StreamWriter(Application.StartupPath+"\\load.csv",false,System.Text.Encoding.Default);
-		if(direction.SelectedIndex==0)
+		try
 		{
-			sw.Write("3, 0, 0, 0, {0}\r\n",double.Parse(speed.Text));
-			sw.Write("3, 0, 0, 0, 0\r\n");
-			sw.Write("3, 0, 0, 0, 0\r\n");
+			if(direction.SelectedIndex==0)
+			{
+				sw.Write("3, 0, 0, 0, {0}\r\n",double.Parse(speed.Text));
+				sw.Write("3, 0, 0, 0, 0\r\n");
+				sw.Write("3, 0, 0, 0, 0\r\n");
+			}
+			else
+			{
+				sw.Write("3, 0, 0, 0, 0\r\n");
+				sw.Write("3, 0, 0, 0, {0}\r\n",double.Parse(speed.Text));
+				sw.Write("3, 0, 0, 0, 0\r\n");
+			}
 		}
-		else
+		finally
 		{
-			sw.Write("3, 0, 0, 0, 0\r\n");
-			sw.Write("3, 0, 0, 0, {0}\r\n",double.Parse(speed.Text));
-			sw.Write("3, 0, 0, 0, 0\r\n");
+			sw.Close();
 		}
-		sw.Close();
 		if(model=="")
 			{model=Application.StartupPath+"\\test.mod";}
 		if(parm=="")
@@ -286,6 +306,7 @@ namespace wallstat1
 		trj="";
 		dataout="";
 		mn="";
+		default1="";
 	}
 
 	private void checkBox3_CheckedChanged(object sender, System.EventArgs e)
@@ -496,19 +517,25 @@ namespace wallstat1
 				{
 					// X方向のCSVファイルの読み込みStreamReaderクラスのインスタンスを作成する
 					StreamReader sr1 = new StreamReader(Filename1,System.Text.Encoding.Default);
-					i=0;
-					while(sr1.Peek()>-1)
+					try
 					{
-						str=sr1.ReadLine().Split(',');
-						if(str[0]!="" && str[0]!=null)
+						i=0;
+						while(sr1.Peek()>-1)
 						{
-							a[i,0]=double.Parse(str[0]);
-							i++;
+							str=sr1.ReadLine().Split(',');
+							if(str[0]!="" && str[0]!=null)
+							{
+								a[i,0]=double.Parse(str[0]);
+								i++;
+							}
 						}
+						// imax is the number of samples read minus one.
+						imax=i-1;
 					}
-					// imax is the number of samples read minus one.
-					imax=i-1;
-					sr1.Close();
+					finally
+					{
+						sr1.Close();
+					}
 
 					if(type=="d")
 					{
@@ -537,15 +564,24 @@ namespace wallstat1
 			{
 				// Y方向のCSVファイルの読み込みStreamReaderクラスのインスタンスを作成する
 				StreamReader sr2 = new StreamReader(Filename2,System.Text.Encoding.Default);
-				i=0;
-				while(sr2.Peek()>-1)
+				try
 				{
-					str=sr2.ReadLine().Split(',');
-					a[i,1]=double.Parse(str[0]);
-					i++;
+					i=0;
+					while(sr2.Peek()>-1)
+					{
+						str=sr2.ReadLine().Split(',');
+						if(str[0]!="" && str[0]!=null)
+						{
+							a[i,1]=double.Parse(str[0]);
+							i++;
+						}
+					}
+					imax=i-1;
 				}
-				imax=i-1;
-				sr2.Close();
+				finally
+				{
+					sr2.Close();
+				}
 
 				if(type=="d")
 				{
@@ -563,15 +599,24 @@ namespace wallstat1
 			{
 				// Z方向のCSVファイルの読み込みStreamReaderクラスのインスタンスを作成する
 				StreamReader sr3 = new StreamReader(Filename3,System.Text.Encoding.Default);
-				i=0;
-				while(sr3.Peek()>-1)
+				try
 				{
-					str=sr3.ReadLine().Split(',');
-					a[i,2]=double.Parse(str[0]);
-					i++;
+					i=0;
+					while(sr3.Peek()>-1)
+					{
+						str=sr3.ReadLine().Split(',');
+						if(str[0]!="" && str[0]!=null)
+						{
+							a[i,2]=double.Parse(str[0]);
+							i++;
+						}
+					}
+					imax=i-1;
 				}
-				imax=i-1;
-				sr3.Close();
+				finally
+				{
+					sr3.Close();
+				}
 
 				if(type=="d")
 				{

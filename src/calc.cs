@@ -50,8 +50,9 @@ namespace wallstat1
             }
             i = 1;
             // Each node mass mg goes to the level whose band holds its height z0. Band edges are
-            // midway between adjacent levels. With levels 0, 3 and 6 and two storeys, a node at
-            // 1.4 goes to w[0], one at 4.0 goes to w[1], and one above 4.5 goes to the top w[2].
+            // midway between adjacent levels, and a node on an edge goes to the upper level. With
+            // levels 0, 3 and 6 and two storeys, a node at 1.4 goes to w[0], one at 1.5 or 4.0
+            // goes to w[1], and one at or above 4.5 goes to the top w[2].
             while (i <= Movie.EleInc_r)
             {
                 // The lower bound has a 0.0001 tolerance so nodes set exactly at ground height are
@@ -63,9 +64,9 @@ namespace wallstat1
                 j = 1;
                 while (j < Movie.floor_number_r)
                 {
-                    // Both edges are strict, so a node lying exactly on a midpoint is added to no
-                    // level and its mass is dropped.
-                    if ((mw.z0[i] > ((Movie.w_floor_r[j] + Movie.w_floor_r[j - 1]) / 2.0)) && (mw.z0[i] < ((Movie.w_floor_r[j + 1] + Movie.w_floor_r[j]) / 2.0)))
+                    // The lower edge is inclusive and the upper one strict, so a node lying
+                    // exactly on a midpoint is added to the level above it, once.
+                    if ((mw.z0[i] >= ((Movie.w_floor_r[j] + Movie.w_floor_r[j - 1]) / 2.0)) && (mw.z0[i] < ((Movie.w_floor_r[j + 1] + Movie.w_floor_r[j]) / 2.0)))
                     {
                         w[j] += mw.mg[i];
                     }
@@ -73,7 +74,7 @@ namespace wallstat1
                 }
                 // The top band has no upper edge, so roof nodes above the highest level still go
                 // to the top storey.
-                if (mw.z0[i] > ((Movie.w_floor_r[Movie.floor_number_r] + Movie.w_floor_r[Movie.floor_number_r - 1]) / 2.0))
+                if (mw.z0[i] >= ((Movie.w_floor_r[Movie.floor_number_r] + Movie.w_floor_r[Movie.floor_number_r - 1]) / 2.0))
                 {
                     w[Movie.floor_number_r] += mw.mg[i];
                 }
@@ -92,7 +93,8 @@ namespace wallstat1
                 }
             }
             // The bottom storey's Ai is fixed at 1. Upper storeys follow Ai = 1 + (1/sqrt(alpha) -
-            // alpha)·2T/(1+3T), where alpha is the share of the weight above and T = 0.03·sum_h.
+            // alpha)·2T/(1+3T), where alpha is the share of the weight above and T = 0.03·sum_h,
+            // sum_h being the building height, the height of the top level.
             // For example, alpha=0.4 and T=0.18 give 1 + (1.581 - 0.4)·0.36/1.54 ≈ 1.276.
             Ai[1] = 1.0;
             i = 2;
@@ -100,15 +102,11 @@ namespace wallstat1
             {
                 sum_w = 0.0;
                 upper_w = 0.0;
-                sum_h = 0.0;
+                sum_h = Movie.w_floor_r[Movie.floor_number_r];
                 j = 1;
                 while (j <= Movie.floor_number_r)
                 {
                     sum_w += w[j];
-                    // sum_h adds up the height of every level rather than taking only the top one,
-                    // so the T used here grows with the storey count. It is recomputed unchanged
-                    // on every pass of the outer loop.
-                    sum_h += Movie.w_floor_r[j];
                     checked { ++j; }
                 }
                 j = i + 1;
@@ -259,12 +257,12 @@ namespace wallstat1
                 }
                 // Movie.imax is shortened for good here, so later plotting and later calls stop at
                 // the larger of cut_step and the ultimate step. If no drop is found, cut_step
-                // stays 0 and imax becomes ultimate_step, even when ultimate_step is 0.
+                // stays 0 and imax becomes ultimate_step; with neither, imax is kept.
                 if (cut_step < Movie.ultimate_step)
                 {
                     Movie.imax = Movie.ultimate_step;
                 }
-                else
+                else if (cut_step > 0)
                 {
                     Movie.imax = cut_step;
                 }

@@ -102,7 +102,6 @@ namespace wallstat1.Tests
             string path = Path.Combine(Path.GetTempPath(), "calc_sine_d.csv");
             write_record(path, sine(6000, 0.5, 1.0));
             calc.Calc_Spectrum(0.01, path, "", "", 0, "d");
-            File.Delete(path);
 
             int peak = 0;
             for (int j = 0; j < 860; j++)
@@ -111,6 +110,15 @@ namespace wallstat1.Tests
             }
             Assert.InRange(calc.T[peak], 0.48, 0.52);
             Assert.Equal(0.01, wave.dt);
+
+            // The same record as Y, ending in a blank line: the horizontal resultant is sqrt(2) times.
+            double sa = calc.Sa[peak];
+            string path_y = Path.Combine(Path.GetTempPath(), "calc_sine_y.csv");
+            File.WriteAllText(path_y, File.ReadAllText(path) + "\r\n");
+            calc.Calc_Spectrum(0.01, path, path_y, "", 1, "d");
+            File.Delete(path_y);
+            Assert.Equal(sa * Math.Sqrt(2), calc.Sa[peak], 6);
+            File.Delete(path);
 
             // Steady state of the 20 % damped oscillator under 100 gal at 0.5 s, over 0.1..2.5 s.
             double w = 2 * Math.PI / 0.5, si = 0, sv0 = 0;
@@ -207,7 +215,7 @@ namespace wallstat1.Tests
                 answer(DialogResult.OK);
                 get<Button>(f, "button3").PerformClick();
                 Assert.Equal("1, BSL2_d.csv, 100, 1, 0\r\n1, BSL2_d.csv, 100, 1, 0.17\r\n1, BSL2_d.csv, 100, 1, 0\r\n", File.ReadAllText(load));
-                Assert.Equal(dir + "\\default.ini", calc.default1);
+                Assert.Equal("", calc.default1);
                 Assert.Equal(dir + "\\test.mod", calc.model);
                 Assert.Equal("", calc.trj);
             }
@@ -231,11 +239,12 @@ namespace wallstat1.Tests
                 answer(DialogResult.OK);
                 get<Button>(f, "button5").PerformClick();
                 Assert.Equal("3, 0, 0, 0, 0\r\n3, 0, 0, 0, 2\r\n3, 0, 0, 0, 0\r\n", File.ReadAllText(load));
-                Assert.Equal(dir + "\\default.ini", calc.default1);
                 // the next run gets its own names again
                 Assert.Equal("", calc.trj);
+                Assert.Equal("", calc.default1);
                 wait_solver();
-                Assert.True(File.Exists(trj));
+                // default.ini: 30 s in steps of 0.01 s
+                Assert.Equal("3000", File.ReadAllLines(trj)[0].Split(',')[1]);
             }
             finally
             {
@@ -319,8 +328,14 @@ namespace wallstat1.Tests
                     File.ReadAllText(Path.Combine(dir, "load.csv")));
                 Assert.Equal("2000000," + ini_text.Split('\n')[0].Split(',')[1] + "," + ini_text.Split('\n')[0].Split(',')[2].TrimEnd('\r'),
                     File.ReadAllLines(ini)[0]);
-                Assert.Equal(dir + "\\default1.ini", calc.default1);
+                Assert.Equal("", calc.default1);
                 wait_solver();
+                // a code wave run next passes default.ini again: 30 s, not the 20 s set above
+                waves.SelectedIndex = 0;
+                answer(DialogResult.OK);
+                get<Button>(f, "button3").PerformClick();
+                wait_solver();
+                Assert.Equal("3000", File.ReadAllLines(Path.Combine(dir, "out.trj"))[0].Split(',')[1]);
                 f.Close();
 
                 // From the command line the run starts without a question, with the given time also for Y.
@@ -335,6 +350,9 @@ namespace wallstat1.Tests
                 Assert.Equal("15", get<TextBox>(f, "end_time").Text);
                 Assert.StartsWith("1500000,", File.ReadAllLines(ini)[0]);
                 Assert.True(File.Exists(Path.Combine(dir, "load.csv")));
+                // the run takes default1.ini and stops at 15 s
+                wait_solver();
+                Assert.Equal("1500", File.ReadAllLines(Path.Combine(dir, "out.trj"))[0].Split(',')[1]);
             }
             finally
             {

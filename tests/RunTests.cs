@@ -110,9 +110,16 @@ namespace wallstat1.Tests
                 f.Owner = main;
                 f.Show();
                 Application.DoEvents();
+                // a trial run first, then the pushover, which still passes its own default1.ini
+                string trial = Path.Combine(Application.StartupPath, "out.trj");
+                File.Delete(trial);
+                answer_ok();
+                get<Button>(f, "button5").PerformClick();
+                wait(() => File.Exists(trial));
                 answer_ok();
                 f.GetType().GetMethod("button4_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
                 wait(() => calc.trj == "");
+                Assert.Contains(" -i \"" + Application.StartupPath + "\\default1.ini\" ", calc.ARG);
                 Assert.Equal(100, get<ProgressBar>(f, "progressBar1").Value);
                 Assert.False(get<Button>(f, "button8").Visible);
                 // the solver's verdict is shown
@@ -162,10 +169,22 @@ namespace wallstat1.Tests
             point(c, "安全限界", 0, 102, 63.5);
             point(c, "Ci 時", 0, 12, 12);
             point(c, "Ds 時", 0, 18, 18);
-            // storey 2 gets its markers too
+            // storey 2 gets its markers too; its Ai takes T = 0.03 times the building height of
+            // 6 m, so Qud = 0.3 · 20 · (1 + (1/sqrt(0.4) - 0.4) · 0.36/1.54) = 7.66 kN at step 4
             point(c, "損傷限界", 1, 28, 14);
             point(c, "Ci 時", 1, 12, 6);
-            point(c, "Ds 時", 1, 20, 10);
+            point(c, "Ds 時", 1, 16, 8);
+
+            // a node of 10 exactly half way between levels 3 and 6 counts on level 6: storey 1
+            // carries 60 (Ci 12 kN, passed at step 3), storey 2 30 (Ci = 0.2 · 30 · Ai(0.5) = 7.28
+            // kN, passed at step 4)
+            mw.EleInc = 4;
+            mw.z0[4] = 4.5;
+            mw.mg[4] = 10;
+            Movie.load(write_result());
+            calc.Graph_update(c, 1);
+            point(c, "Ci 時", 0, 18, 18);
+            point(c, "Ci 時", 1, 16, 8);
         }
 
         [Fact]
@@ -174,6 +193,14 @@ namespace wallstat1.Tests
             set_model();
             string path = write_result();
             string[] lines = File.ReadAllLines(path);
+            // with no drop and no ultimate step the whole curve stays
+            lines[0] = "2,20,8,0";
+            File.WriteAllLines(path, lines);
+            Movie.load(path);
+            Chart c = new Chart();
+            calc.Graph_update(c, 1);
+            Assert.Equal(20, Movie.imax);
+            Assert.Equal(20, c.Series["1層X"].Points.Count);
             // the shear of storey 1 falls to 40 kN, below 0.8 of its peak, at step 12
             for (int j = 12; j <= 20; j++)
             {
@@ -181,10 +208,8 @@ namespace wallstat1.Tests
                 f[3] = "40";
                 lines[j + 1] = string.Join(",", f);
             }
-            lines[0] = "2,20,8,0";
             File.WriteAllLines(path, lines);
             Movie.load(path);
-            Chart c = new Chart();
             calc.Graph_update(c, 1);
             Assert.Equal(12, Movie.imax);
             Assert.Equal(12, c.Series["1層X"].Points.Count);
