@@ -52,6 +52,16 @@ namespace wallstat1.Tests
             }
         }
 
+        // Waits for a run started from this folder to write trj (deleted before the start) and end.
+        static void wait_trj(string trj)
+        {
+            for (int n = 0; n < 6000 && !File.Exists(trj); n++)
+            {
+                System.Threading.Thread.Sleep(10);
+            }
+            wait_solver();
+        }
+
         static string cmdline(string p)
         {
             try { return File.ReadAllText(p + "/cmdline"); } catch (Exception) { return ""; }
@@ -242,7 +252,7 @@ namespace wallstat1.Tests
                 // the next run gets its own names again
                 Assert.Equal("", calc.trj);
                 Assert.Equal("", calc.default1);
-                wait_solver();
+                wait_trj(trj);
                 // default.ini: 30 s in steps of 0.01 s
                 Assert.Equal("3000", File.ReadAllLines(trj)[0].Split(',')[1]);
             }
@@ -331,15 +341,18 @@ namespace wallstat1.Tests
                 Assert.Equal("", calc.default1);
                 wait_solver();
                 // a code wave run next passes default.ini again: 30 s, not the 20 s set above
+                string trj = Path.Combine(dir, "out.trj");
+                File.Delete(trj);
                 waves.SelectedIndex = 0;
                 answer(DialogResult.OK);
                 get<Button>(f, "button3").PerformClick();
-                wait_solver();
-                Assert.Equal("3000", File.ReadAllLines(Path.Combine(dir, "out.trj"))[0].Split(',')[1]);
+                wait_trj(trj);
+                Assert.Equal("3000", File.ReadAllLines(trj)[0].Split(',')[1]);
                 f.Close();
 
                 // From the command line the run starts without a question, with the given time also for Y.
                 File.Delete(Path.Combine(dir, "load.csv"));
+                File.Delete(trj);
                 mw.AUTO_filename = "house.mod";
                 mw.WAVE_name = "t";
                 mw.WAVE_time = "15";
@@ -351,8 +364,8 @@ namespace wallstat1.Tests
                 Assert.StartsWith("1500000,", File.ReadAllLines(ini)[0]);
                 Assert.True(File.Exists(Path.Combine(dir, "load.csv")));
                 // the run takes default1.ini and stops at 15 s
-                wait_solver();
-                Assert.Equal("1500", File.ReadAllLines(Path.Combine(dir, "out.trj"))[0].Split(',')[1]);
+                wait_trj(trj);
+                Assert.Equal("1500", File.ReadAllLines(trj)[0].Split(',')[1]);
             }
             finally
             {
