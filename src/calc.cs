@@ -93,8 +93,7 @@ namespace wallstat1
                 }
             }
             // The bottom storey's Ai is fixed at 1. Upper storeys follow Ai = 1 + (1/sqrt(alpha) -
-            // alpha)·2T/(1+3T), where alpha is the share of the weight above and T = 0.03·sum_h,
-            // sum_h being the building height, the height of the top level.
+            // alpha)·2T/(1+3T), where alpha is the share of the weight above and T = 0.03·sum_h.
             // For example, alpha=0.4 and T=0.18 give 1 + (1.581 - 0.4)·0.36/1.54 ≈ 1.276.
             Ai[1] = 1.0;
             i = 2;
@@ -102,11 +101,13 @@ namespace wallstat1
             {
                 sum_w = 0.0;
                 upper_w = 0.0;
-                sum_h = Movie.w_floor_r[Movie.floor_number_r];
+                sum_h = 0.0;
                 j = 1;
                 while (j <= Movie.floor_number_r)
                 {
                     sum_w += w[j];
+                    // sum_h ends as the height of the top level, the building height.
+                    sum_h = Movie.w_floor_r[j];
                     checked { ++j; }
                 }
                 j = i + 1;
