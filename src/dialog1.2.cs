@@ -166,9 +166,7 @@ public partial class dialog1{
               	  mw.f_h[mw.selected_N] = mw.last_cc_h;
               	  this.b.Text = mw.last_cc_b.ToString();
               	  this.h.Text = mw.last_cc_h.ToString();
-              	  // j2_z shows w_floor[2] in this branch as well, even though the column top is
-              	  // set to w_floor[1].
-              	  j2_z.Text = mw.w_floor[2].ToString();
+              	  j2_z.Text = mw.w_floor[1].ToString();
               	}
               	if(mw.range_N>0){
                       for(int i=1; i<=mw.range_N ;i++){
@@ -177,7 +175,7 @@ public partial class dialog1{
                       	  mw.f_h[mw.range[i]] = mw.last_cc_h;
                       	  this.b.Text = mw.last_cc_b.ToString();
                       	  this.h.Text = mw.last_cc_h.ToString();
-                      	  j2_z.Text = mw.w_floor[2].ToString();
+                      	  j2_z.Text = mw.w_floor[1].ToString();
                       }
                 }
 
@@ -241,7 +239,7 @@ public partial class dialog1{
 	
 	void ratio_TextChanged(object sender, System.EventArgs e)
 	{
-		if( ratio.Text != "" ){
+		if( double.TryParse(ratio.Text, out _) ){
 		  // A ratio of exactly 1 is stored as 0, and other positive values are stored as typed.
 		  // Zero and negative values leave the stored value unchanged.
 		  if( double.Parse(ratio.Text) == 1){
@@ -357,7 +355,7 @@ public partial class dialog1{
 	//剛域部分------------------------------------------------//
 	void ratio_j1_TextChanged(object sender, System.EventArgs e)
 	{
-		if( ratio_j1.Text != "" ){
+		if( double.TryParse(ratio_j1.Text, out _) ){
 		  // Joint ratios follow the same rule: exactly 1 is stored as 0, and other positive values
 		  // are stored as typed. Both member kinds share the array f_r1.
 		  if( double.Parse(ratio_j1.Text) == 1){
@@ -444,9 +442,7 @@ public partial class dialog1{
                 mw.roof_x[aim, num] = (float)list[num].Point.X;
                 mw.roof_y[aim, num] = (float)list[num].Point.Y;
                 mw.roof_z[aim, num] = (float)list[num].Point.Z;
-                // The column index here is the group's point count, not num, so every pass writes
-                // the same cell and only the final cnt remains.
-                mw.roof_EleID[aim, this._points.Sum((Item s) => { return s.Inc == aim ? 1 : 0; })] = cnt;
+                mw.roof_EleID[aim, num] = cnt;
                 cnt++;
                 num++;
             }

@@ -254,11 +254,11 @@ namespace wallstat1 {
 
         private void b_TextChanged(object sender, EventArgs e) {
             // 部材 b スペース && 0.001 < B < 5
-            if (b.Text != "" && double.Parse(b.Text) > 0.001 && double.Parse(b.Text) < 5
+            if (double.TryParse(b.Text, out _) && double.Parse(b.Text) > 0.001 && double.Parse(b.Text) < 5
                 // 接合部 b スペース && 0 <= B < 10
-                || b.Text != "" && double.Parse(b.Text) >= 0 && double.Parse(b.Text) < 10 && mw.element == 14
+                || double.TryParse(b.Text, out _) && double.Parse(b.Text) >= 0 && double.Parse(b.Text) < 10 && mw.element == 14
                 // スラブ b スペース && 0 <= B < 500
-                || b.Text != "" && double.Parse(b.Text) >= 0 && double.Parse(b.Text) < 500 && mw.element == 15) {
+                || double.TryParse(b.Text, out _) && double.Parse(b.Text) >= 0 && double.Parse(b.Text) < 500 && mw.element == 15) {
                 mw.undo = 3;
 
                 if (mw.selected_N > 0) {
@@ -335,9 +335,9 @@ namespace wallstat1 {
         }
         private void h_TextChanged(object sender, EventArgs e) {
             // 部材 h スペース && 0.001 < B < 1
-            if (h.Text != "" && double.Parse(h.Text) > 0.001 && double.Parse(h.Text) < 1
+            if (double.TryParse(h.Text, out _) && double.Parse(h.Text) > 0.001 && double.Parse(h.Text) < 1
                 // 接合部 h スペース && 0 <= B < 50
-                || h.Text != "" && double.Parse(h.Text) >= 0 && double.Parse(h.Text) < 50 && mw.element == 14) {
+                || double.TryParse(h.Text, out _) && double.Parse(h.Text) >= 0 && double.Parse(h.Text) < 50 && mw.element == 14) {
                 mw.undo = 3;
                 if (mw.selected_N > 0) {
                     switch (mw.element) {
@@ -413,7 +413,7 @@ namespace wallstat1 {
         }
 
         private void j1_x_TextChanged(object sender, EventArgs e) {
-            if (j1_x.Text != "" && j1_x.Text != "-") {
+            if (double.TryParse(j1_x.Text, out _)) {
                 if (mw.selected_N > 0) {
                     switch (name.Text) {
                     case "柱": mw.f_x1[mw.selected_N] = double.Parse(j1_x.Text); break;
@@ -453,7 +453,7 @@ namespace wallstat1 {
             }
         }
         private void j1_y_TextChanged(object sender, EventArgs e) {
-            if (j1_y.Text != "" && j1_y.Text != "-") {
+            if (double.TryParse(j1_y.Text, out _)) {
                 if (mw.selected_N > 0) {
                     switch (name.Text) {
                     case "柱": mw.f_y1[mw.selected_N] = double.Parse(j1_y.Text); break;
@@ -493,7 +493,7 @@ namespace wallstat1 {
             }
         }
         private void j1_z_TextChanged(object sender, EventArgs e) {
-            if (j1_z.Text != "" && j1_z.Text != "-") {
+            if (double.TryParse(j1_z.Text, out _)) {
                 if (mw.selected_N > 0) {
                     switch (name.Text) {
                     case "柱": mw.f_z1[mw.selected_N] = double.Parse(j1_z.Text); break;
@@ -518,9 +518,9 @@ namespace wallstat1 {
                         case "任意バネ": mw.a_z1[mw.range[i]] = double.Parse(j1_z.Text); break;
                         case "横架材": mw.f_z1[mw.range[i]] = double.Parse(j1_z.Text); break;
                         case "壁": mw.w_z1[mw.range[i]] = double.Parse(j1_z.Text); break;
-                        case "床": j1_z.Text = mw.w_z1[mw.range[i]].ToString(); break;
-                        case "床2": j1_z.Text = mw.w2_z1[mw.range[i]].ToString(); break;
-                        case "床構面": j1_z.Text = mw.p_z1[mw.range[i]].ToString(); break;
+                        case "床": j1_z.Text = mw.w_z1[mw.range[mw.range_N]].ToString(); break;
+                        case "床2": j1_z.Text = mw.w2_z1[mw.range[mw.range_N]].ToString(); break;
+                        case "床構面": j1_z.Text = mw.p_z1[mw.range[mw.range_N]].ToString(); break;
                         case "壁2": mw.w2_z1[mw.range[i]] = double.Parse(j1_z.Text); break;
                         case "壁3": mw.w3_z1[mw.range[i]] = double.Parse(j1_z.Text); break;
                         case "筋かい": mw.b_z1[mw.range[i]] = double.Parse(j1_z.Text); break;
@@ -533,7 +533,7 @@ namespace wallstat1 {
             }
         }
         private void j2_x_TextChanged(object sender, EventArgs e) {
-            if (j2_x.Text != "" && j2_x.Text != "-") {
+            if (double.TryParse(j2_x.Text, out _)) {
                 if (mw.selected_N > 0) {
                     switch (name.Text) {
                     case "柱": mw.f_x2[mw.selected_N] = double.Parse(j2_x.Text); break;
@@ -573,7 +573,7 @@ namespace wallstat1 {
             }
         }
         private void j2_y_TextChanged(object sender, EventArgs e) {
-            if (j2_y.Text != "" && j2_y.Text != "-") {
+            if (double.TryParse(j2_y.Text, out _)) {
 
                 if (mw.selected_N > 0) {
                     switch (name.Text) {
@@ -614,7 +614,7 @@ namespace wallstat1 {
             }
         }
         private void j2_z_TextChanged(object sender, EventArgs e) {
-            if (j2_z.Text != "" && j2_z.Text != "-") {
+            if (double.TryParse(j2_z.Text, out _)) {
                 if (mw.selected_N > 0) {
                     switch (name.Text) {
                     case "柱": mw.f_z2[mw.selected_N] = double.Parse(j2_z.Text); break;

@@ -653,11 +653,12 @@ namespace wallstat1
 
         /// <summary>
         /// Assigns the first joint slot, f_SParmID1, from the clicked row, under the same single
-        /// and range rules as the spec grid, then redraws. The preconditions are the same: a
-        /// current row, a non-null current cell value, and an mw owner.
+        /// and range rules as the spec grid, then redraws. An empty list (no joint specs in use)
+        /// has no current cell, and a double-click on it does nothing. The owner must be an mw.
         /// </summary>
         private void dataGridView2_DoubleClick(object sender, EventArgs e)
         {
+            if (dataGridView2.CurrentCell == null) return;
 
             for (int i = 0; i < dataGridView2.Rows.Count; i++)
             {
@@ -755,11 +756,12 @@ namespace wallstat1
 
         /// <summary>
         /// Works like dataGridView2_DoubleClick, but on the second joint slot, f_SParmID2, with its
-        /// secondary f_SParmID2b. It is recorded as element kind 22. It has the same preconditions
-        /// on the current row, current cell and owner.
+        /// secondary f_SParmID2b. It is recorded as element kind 22. An empty list is left alone in
+        /// the same way.
         /// </summary>
         private void dataGridView3_DoubleClick(object sender, EventArgs e)
         {
+            if (dataGridView3.CurrentCell == null) return;
             for (int i = 0; i < dataGridView3.Rows.Count; i++)
             {
                 if (i == dataGridView3.CurrentRow.Index)
@@ -784,6 +786,7 @@ namespace wallstat1
                         if (mw.parm_use[j] == true && mw.parm_name[mw.parm_id[j]] == dataGridView3.CurrentCell.Value.ToString())
                         {
 
+                            mw.undo = 3;
                             mw.past_changed_element = 22;
                             if (mw.selected_N > 0)
                             {
@@ -821,6 +824,7 @@ namespace wallstat1
                         if (mw.parm_use[j] == true && mw.parm_name[mw.parm_id[j]] == dataGridView3.CurrentCell.Value.ToString())
                         {
 
+                            mw.undo = 3;
                             mw.past_changed_element = 22;
                             if (mw.selected_N > 0)
                             {

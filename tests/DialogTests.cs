@@ -12,7 +12,7 @@ namespace wallstat1.Tests
     public class DialogTests
     {
         // Two ground-floor columns (joints ホールダウン and 金物A), a sloped beam, a wall, a floor sloped
-        // 0.45 up Y, an opening, a weight area, a CLT panel;
+        // 0.45 up Y, a flat floor above it, an opening, a weight area, a CLT panel;
         // specs of types 1, 2, 5, 20 (not a joint: the bound is excluded), 21 and 1000 (CLT).
         static readonly string model = string.Join("\n",
             "storeys,2,0.91", "0,2.9,5.8", "0,60,40",
@@ -20,7 +20,7 @@ namespace wallstat1.Tests
             "1,0,0,0,0,0,2.9,1,1,0.105,0.105,1,2,5",
             "1,3.64,0,0,3.64,0,2.9,1,1,0.105,0.105,1,2,5",
             "2,0,0,2.9,3.64,0,3.4,0,0,0.105,0.24,3,2,2",
-            "[wall],2", "0,0,0,3.64,0,2.9,4", "0,0,2.9,3.64,3.64,2.9,4,2,0.45",
+            "[wall],3", "0,0,0,3.64,0,2.9,4", "0,0,2.9,3.64,3.64,2.9,4,2,0.45", "0,0,5.8,3.64,3.64,5.8,4",
             "[opening],1", "0.91,0,0.9,2.73,0,2",
             "[area],1", "0,0,2.9,3.64,3.64,2.9,1.5",
             "[CLT],1", "0,3.64,0,3.64,3.64,2.9,0.15,0.9,2,6,0,0,0,0,0,0,0,0",
@@ -34,10 +34,10 @@ namespace wallstat1.Tests
             "7,1,0,0,0,0,0,0,柱120",
             "8,20,0,0,0") + "\n";
 
-        static mw open()
+        static mw open(string text = null)
         {
             string path = Path.Combine(Path.GetTempPath(), "dialog_test.mod");
-            File.WriteAllText(path, model);
+            File.WriteAllText(path, text ?? model);
             input.parm_N_old = 0;
             mw.view_floor = 0;
             mw.view_mode = 0;
@@ -133,12 +133,27 @@ namespace wallstat1.Tests
                 Assert.Equal(new[] { "ホールダウン", "金物A" }, rows(g3));
                 Assert.Equal(new[] { "ホールダウン" }, marked(g2));
                 Assert.Equal(new[] { "金物A" }, marked(g3));
+                // a double-click on the other end's grid, and Ctrl+Z puts its joint back
+                double_click(g3, "ホールダウン");
+                Assert.Equal(2, mw.f_SParmID2[1]);
+                raise(d, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
+                Assert.Equal(5, mw.f_SParmID2[1]);
 
                 // The beam, sloped but of kind 2: 1端接合部, both ends ホールダウン.
                 select(f, 1, 3, false);
                 Assert.Equal("横架材", get<Label>(d, "name").Text);
                 Assert.Equal("1端接合部", get<Label>(d, "j1_label").Text);
                 Assert.Equal(new[] { "ホールダウン" }, marked(g3));
+            }
+            // With no joint specs in use the lists are empty, and a double-click on them does nothing.
+            using (mw f = open(model.Replace("2,2,0,0,0,0,0,ホールダウン", "2,1,0,0,0,0,0,0,ホールダウン").Replace("5,21,", "5,1,")))
+            {
+                dialog1 d = get<dialog1>(f, "dialog");
+                select(f, 1, 1, false);
+                Assert.Empty(rows(get<DataGridView>(d, "dataGridView2")));
+                raise(get<DataGridView>(d, "dataGridView2"), "OnDoubleClick", EventArgs.Empty);
+                raise(get<DataGridView>(d, "dataGridView3"), "OnDoubleClick", EventArgs.Empty);
+                Assert.Equal(new[] { 2, 5 }, new[] { mw.f_SParmID1[1], mw.f_SParmID2[1] });
             }
         }
 
@@ -159,16 +174,25 @@ namespace wallstat1.Tests
                 raise(d, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
                 Assert.Equal(new[] { 0.12, 0.105 }, new[] { mw.f_b[1], mw.f_h[1] });
 
-                // An emptied field or a lone minus sign changes nothing.
+                // An emptied field or a number begun (a minus sign, a point) changes nothing.
                 get<TextBox>(d, "b").Text = "";
                 get<TextBox>(d, "j2_x").Text = "-";
-                Assert.Equal(new[] { 0.12, 0.5 }, new[] { mw.f_b[1], mw.f_x2[1] });
+                get<TextBox>(d, "b").Text = "-";
+                get<TextBox>(d, "h").Text = ".";
+                get<TextBox>(d, "j1_x").Text = "-.";
+                Assert.Equal(new[] { 0.12, 0.105, 0, 0.5 }, new[] { mw.f_b[1], mw.f_h[1], mw.f_x1[1], mw.f_x2[1] });
 
                 // The sloped floor shows the top of its slope and keeps it; the opening its top and
                 // bottom above the floor; the weight area its weight.
                 select(f, 3, 2, false);
                 Assert.Equal(new[] { "床", "3.35", "Y方向" }, new[] { get<Label>(d, "name").Text, get<TextBox>(d, "j2_z").Text, get<ComboBox>(d, "direction").Text });
                 Assert.Equal(new[] { 2, 0.45 }, new[] { mw.w_diag[2], mw.w_zm[2] });
+                // A floor keeps its 1端 Z, also for a range of floors at two heights.
+                select(f, 3, 2, true);
+                select(f, 3, 3, true);
+                get<TextBox>(d, "j1_z").Text = "1";
+                Assert.Equal(new[] { 2.9, 5.8 }, new[] { mw.w_z1[2], mw.w_z1[3] });
+                Assert.Equal("5.8", get<TextBox>(d, "j1_z").Text);
                 select(f, 14, 1, false);
                 Assert.Equal(new[] { "2", "0.9" }, new[] { get<TextBox>(d, "b").Text, get<TextBox>(d, "h").Text });
                 select(f, 15, 1, false);
@@ -190,7 +214,12 @@ namespace wallstat1.Tests
                 Assert.Equal(0, mw.w_r[1]);
                 get<TextBox>(d, "ratio").Text = "2";
                 get<TextBox>(d, "ratio").Text = "0";
+                get<TextBox>(d, "ratio").Text = "-";
                 Assert.Equal(2, mw.w_r[1]);
+                // so with the column's 剛域, begun as "."
+                select(f, 1, 1, false);
+                get<TextBox>(d, "ratio_j1").Text = ".";
+                Assert.Equal(0, mw.f_r1[1]);
             }
         }
 
@@ -256,6 +285,7 @@ namespace wallstat1.Tests
                 Assert.Equal(1, mw.roof_N);
                 Assert.Equal(4, mw.roof_number[1]);
                 Assert.Equal(new float[] { 2, 3, 5.8f }, new[] { mw.roof_x[1, 2], mw.roof_y[1, 2], mw.roof_z[1, 2] });
+                Assert.Equal(new[] { 0, 1, 2, 3, 0 }, Enumerable.Range(0, 5).Select(j => mw.roof_EleID[1, j]));
                 Assert.Contains("r_Inc=1 の水平投影面積は 6.0000 [m^2]", o.ToString());
             }
         }
