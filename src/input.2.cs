@@ -25,10 +25,9 @@ namespace wallstat1
             int i, k = default;
             double x1 = default, y1 = default, z1 = default, x2 = default, y2 = default, z2 = default;
             string[] s;
-            StreamReader sr;
             int mn;
 
-            sr = new StreamReader(damper_file, System.Text.Encoding.Default);//damper
+            using StreamReader sr = new StreamReader(damper_file, System.Text.Encoding.Default);//damper
 
 
             // mn is the physical line counter used only in the error message.
@@ -37,11 +36,11 @@ namespace wallstat1
             {
                 mn = mn + 1;
                 s = sr.ReadLine().Split(new char[] { ',' });
-                // A line starting with '#' is dropped and the following line is used in its place.
+                // A line starting with '#' is skipped.
                 if (s[0].Length > 0 && s[0].ToCharArray()[0] == '#')
                 {
                     // コメント行スキップ
-                    s = sr.ReadLine().Split(new char[] { ',' });
+                    continue;
                 }
                 // Short lines are reported and skipped before d_Inc advances, so the damper arrays
                 // hold no gaps.

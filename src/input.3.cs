@@ -43,7 +43,7 @@ namespace wallstat1
 
             // Encoding.Default is the system ANSI code page, so the file must be saved in that
             // code page for any non-ASCII names to read correctly.
-            System.IO.StreamReader sr = new System.IO.StreamReader(edit_file, System.Text.Encoding.Default);
+            using System.IO.StreamReader sr = new System.IO.StreamReader(edit_file, System.Text.Encoding.Default);
 
             // 1行目 層数
             str = sr.ReadLine().Split(',');
@@ -91,7 +91,7 @@ namespace wallstat1
                         // [frame] would reset them again.
                         mw.f_r1[i] = 0;
                         mw.f_r2[i] = 0;
-                        if (mw.f_z1[i] <= mw.f_z2[i])
+                        if (Double.Parse(str[3]) <= Double.Parse(str[6]))
                         {
                             mw.f_x1[i] = Double.Parse(str[1]);//始点
                             mw.f_y1[i] = Double.Parse(str[2]);
@@ -176,7 +176,7 @@ namespace wallstat1
                         str = sr.ReadLine().Split(',');//,のついたテキスト分割読み込み
                         // The ratio is reset so that only a later [ratio] line can set it.
                         mw.w_r[i] = 0;
-                        if (mw.w_z1[i] <= mw.w_z2[i])
+                        if (Double.Parse(str[2]) <= Double.Parse(str[5]))
                         {
                             mw.w_x1[i] = Double.Parse(str[0]);//始点
                             mw.w_y1[i] = Double.Parse(str[1]);
@@ -228,7 +228,7 @@ namespace wallstat1
                         // The ratio is reset so that only a later [ratio] line can set it.
                         mw.w2_r[i] = 0;
                         str = sr.ReadLine().Split(',');//,のついたテキスト分割読み込み
-                        if (mw.w2_z1[i] <= mw.w2_z2[i])
+                        if (Double.Parse(str[2]) <= Double.Parse(str[5]))
                         {
                             mw.w2_x1[i] = Double.Parse(str[0]);//始点
                             mw.w2_y1[i] = Double.Parse(str[1]);
@@ -279,7 +279,7 @@ namespace wallstat1
                         // The ratio is reset so that only a later [ratio] line can set it.
                         mw.w3_r[i] = 0;
                         str = sr.ReadLine().Split(',');//,のついたテキスト分割読み込み
-                        if (mw.w3_z1[i] <= mw.w2_z2[i])
+                        if (Double.Parse(str[2]) <= Double.Parse(str[5]))
                         {
                             mw.w3_x1[i] = Double.Parse(str[0]);//始点
                             mw.w3_y1[i] = Double.Parse(str[1]);
@@ -310,7 +310,7 @@ namespace wallstat1
                         // The ratio is reset so that only a later [ratio] line can set it.
                         mw.b_r[i] = 0;
                         str = sr.ReadLine().Split(',');//,のついたテキスト分割読み込み
-                        if (mw.b_z1[i] <= mw.b_z2[i])
+                        if (Double.Parse(str[2]) <= Double.Parse(str[5]))
                         {
                             mw.b_x1[i] = Double.Parse(str[0]);//始点
                             mw.b_y1[i] = Double.Parse(str[1]);
@@ -339,7 +339,7 @@ namespace wallstat1
                     for (i = 1; i <= mw.d_Inc; i++)
                     {
                         str = sr.ReadLine().Split(',');//,のついたテキスト分割読み込み
-                        if (mw.d_z1[i] <= mw.d_z2[i])
+                        if (Double.Parse(str[2]) <= Double.Parse(str[5]))
                         {
                             mw.d_x1[i] = Double.Parse(str[0]);//始点
                             mw.d_y1[i] = Double.Parse(str[1]);
@@ -370,7 +370,7 @@ namespace wallstat1
                         // The ratio is reset so that only a later [ratio] line can set it.
                         mw.p_r[i] = 0;
                         str = sr.ReadLine().Split(',');//,のついたテキスト分割読み込み
-                        if (mw.p_z1[i] <= mw.p_z2[i])
+                        if (Double.Parse(str[2]) <= Double.Parse(str[5]))
                         {
                             mw.p_x1[i] = Double.Parse(str[0]);//始点
                             mw.p_y1[i] = Double.Parse(str[1]);
@@ -400,7 +400,7 @@ namespace wallstat1
                     for (i = 1; i <= mw.o_Inc; i++)
                     {
                         str = sr.ReadLine().Split(',');//,のついたテキスト分割読み込み
-                        if (mw.o_z1[i] <= mw.o_z2[i])
+                        if (Double.Parse(str[2]) <= Double.Parse(str[5]))
                         {
                             mw.o_x1[i] = Double.Parse(str[0]);//始点
                             mw.o_y1[i] = Double.Parse(str[1]);
@@ -516,7 +516,6 @@ namespace wallstat1
                     }
                 }
 
-                weight.detail = false;  //壁面積の自動計算は行わない
                 // 壁軸
                 if (str[0] == "[area]")
                 {
@@ -1164,7 +1163,7 @@ namespace wallstat1
             sr.Close();
 
             // 3D要素用の入力確認のためもう一度開く
-            System.IO.StreamReader sr2 = new System.IO.StreamReader(edit_file, System.Text.Encoding.Default);
+            using System.IO.StreamReader sr2 = new System.IO.StreamReader(edit_file, System.Text.Encoding.Default);
 
             // 1行目 層数
             str = sr2.ReadLine().Split(',');

@@ -22,9 +22,9 @@ namespace wallstat1
             int f;
             int g;
             int j;
-            int[] zx = new int[1000];
-            int[] zy = new int[1000];
-            int[] zc = new int[1000];
+            int[] zx = new int[2 * mw.f_Inc + 1];
+            int[] zy = new int[2 * mw.f_Inc + 1];
+            int[] zc = new int[2 * mw.f_Inc + 1];
             bool[,,] zg = new bool[1000, 1000, 10];
             min_x = 10000.0;
             min_y = 10000.0;
@@ -105,9 +105,9 @@ namespace wallstat1
                             zc[z] = c;
                         }
                     }
-                    // zg is indexed directly by grid index, so a negative index (ground left of or
-                    // below the origin) cannot be used there.
-                    zg[a, b, c] = false;
+                    // zg is indexed from the lower grid bounds, so a negative index (ground left of
+                    // or below the origin) can be used there.
+                    zg[a - min_xl, b - min_yl, c] = false;
                 }
             }
             double x = 0.0;
@@ -156,9 +156,9 @@ namespace wallstat1
                                 // zg records the lower-left corner of each added panel, so a
                                 // larger rectangle sharing that corner is skipped even if it
                                 // covers other ground.
-                                if (zg[a, j, c] == false)
+                                if (zg[a - min_xl, j - min_yl, c] == false)
                                 {
-                                    zg[a, j, c] = true;
+                                    zg[a - min_xl, j - min_yl, c] = true;
                                     mw.w_Inc = mw.w_Inc + 1;
                                     mw.w_exist[mw.w_Inc] = true;
                                     mw.w_x1[mw.w_Inc] = x;

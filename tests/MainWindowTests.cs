@@ -67,6 +67,16 @@ namespace wallstat1.Tests
                 Assert.False(f.dialog.Visible);
                 f.select(1, 2, false);
                 Assert.Equal(0, mw.undo);
+
+                // a model listed top first is stored from the lower ends (a frame's end conditions
+                // and joints with them); an [area] before other sections keeps the detailed weights
+                string top = Path.Combine(Path.GetTempPath(), "top.mod");
+                File.WriteAllLines(top, new[] { "top,1,0.91", "0,2.9", "0,10", "[area],1", "0,0,0,3.64,3.64,0,10", "[frame],1",
+                    "1,0,0,2.9,0,0,0,1,2,0.105,0.105,1,3,2", "[wall],1", "3.64,0,2.9,0,0,0,4", "[wall3],1", "3.64,0,2.9,0,0,0,4" });
+                f.open(top);
+                Assert.Equal(new[] { 0.0, 2.9, 2, 1, 2, 3 }, new double[] { mw.f_z1[1], mw.f_z2[1], mw.f_e1[1], mw.f_e2[1], mw.f_SParmID1[1], mw.f_SParmID2[1] });
+                Assert.Equal(new[] { 0.0, 0, 2.9, 0.0, 0, 2.9 }, new[] { mw.w_x1[1], mw.w_z1[1], mw.w_z2[1], mw.w3_x1[1], mw.w3_z1[1], mw.w3_z2[1] });
+                Assert.True(weight.detail);
             }
         }
 
@@ -99,6 +109,22 @@ namespace wallstat1.Tests
                 mw.view_floor = 1;
                 input.auto_floor();
                 Assert.Equal(1, mw.w_Inc);
+
+                // a bay across the origin, from (-1.82,-1.82) to (1.82,1.82)
+                File.WriteAllLines(bay, new[] { "bay,1,0.91", "0,2.9", "0,10", "[frame],4", "1,-1.82,-1.82,0,-1.82,-1.82,2.9,1,1,0.105,0.105,1,2,2",
+                    "1,1.82,-1.82,0,1.82,-1.82,2.9,1,1,0.105,0.105,1,2,2", "1,-1.82,1.82,0,-1.82,1.82,2.9,1,1,0.105,0.105,1,2,2", "1,1.82,1.82,0,1.82,1.82,2.9,1,1,0.105,0.105,1,2,2" });
+                f.open(bay);
+                mw.view_floor = 1;
+                input.auto_floor();
+                Assert.Equal(new[] { -1.82, -1.82, 1.82, 1.82 }, new[] { mw.w_x1[1], mw.w_y1[1], mw.w_x2[1], mw.w_y2[1] });
+
+                // a 17 by 17 grid of beams a module apart: 1088 beam ends on the floor, 256 panels
+                File.WriteAllLines(bay, new[] { "grid,1,0.91", "0,2.9", "0,10", "[frame],544" }.Concat(Enumerable.Range(0, 17).SelectMany(p => Enumerable.Range(0, 16).SelectMany(q =>
+                    new[] { new[] { q, p, q + 1, p }, new[] { p, q, p, q + 1 } }.Select(e => "2," + e[0] * 0.91 + "," + e[1] * 0.91 + ",2.9," + e[2] * 0.91 + "," + e[3] * 0.91 + ",2.9,0,0,0.105,0.24,3,0,0")))));
+                f.open(bay);
+                mw.view_floor = 1;
+                input.auto_floor();
+                Assert.Equal(256, mw.w_Inc);
             }
         }
     }
