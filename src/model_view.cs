@@ -23,8 +23,9 @@ namespace wallstat1
             int i, j;
             double x1, y1, z1, lxy, l1, m1, n1, r;
             // The light position comes from the display settings on every frame, so a change there
-            // shows on the next redraw.
-            float[] lightPos0 = { on_off1.light_x, on_off1.light_y, on_off1.light_z };
+            // shows on the next redraw. GL reads four values; w = 0 makes it a directional light
+            // from that side.
+            float[] lightPos0 = { on_off1.light_x, on_off1.light_y, on_off1.light_z, 0 };
             GL.Light(LightName.Light0, LightParameter.Position, lightPos0);
             GL.Light(LightName.Light0, LightParameter.Ambient, lightAmbient0);
             GL.Light(LightName.Light0, LightParameter.Diffuse, lightDiffuse0);
@@ -971,7 +972,7 @@ namespace wallstat1
                                 {
                                     // The joint displacement is multiplied by 1000 before scaling,
                                     // so small displacements still give a visible circle. The
-                                    // value label below places itself without that factor.
+                                    // value label below sits on the circle.
                                     while (Math.Abs(mw.un[i] * on_off1.multi_JD * 1000) > 2) { on_off1.multi_JD = on_off1.multi_JD * 0.8; }//¬‚³‚­‚³‚¹‚é
                                     if (mw.un[i] < 0)
                                     {
@@ -1001,7 +1002,7 @@ namespace wallstat1
                                     {
                                         bitmapFont = new BitmapGlyphFont(new Font("Arial", 8), AntiAliasFormat.High4x4, System.Drawing.Color.Navy);
                                         bitmapTextLabel = new BitmapTextLabel((mw.un[i]).ToString("F2"), bitmapFont, TextLayout.Center, 0.0f, 0.0f, bitmapGlyphDictionary);
-                                        GL.RasterPos3((mw.ly0[i] * Math.Abs(mw.un[i]) * on_off1.multi_JD), (mw.my0[i] * Math.Abs(mw.un[i]) * on_off1.multi_JD), (mw.ny0[i] * Math.Abs(mw.un[i]) * on_off1.multi_JD));
+                                        GL.RasterPos3((mw.ly0[i] * Math.Abs(mw.un[i]) * on_off1.multi_JD * 1000), (mw.my0[i] * Math.Abs(mw.un[i]) * on_off1.multi_JD * 1000), (mw.ny0[i] * Math.Abs(mw.un[i]) * on_off1.multi_JD * 1000));
                                         bitmapTextLabel.Draw();
                                     }
                                     GL.PopMatrix();
@@ -1504,7 +1505,7 @@ namespace wallstat1
                 // The initial-position outline uses x0/y0/z0 shifted by the current ground offset
                 // minus its start value, so it moves with the ground but not with the deformation.
                 if (on_off1.Initialpos && (mw.typ[i] == 1 || mw.typ[i] == 8 || mw.typ[i] == 10 || mw.typ[i] == 2 || (20 <= mw.typ[i] && mw.typ[i] <= 29)
-                    || (200 <= mw.typ[i] && mw.typ[i] <= 2999)))
+                    || (200 <= mw.typ[i] && mw.typ[i] <= 299) || (2000 <= mw.typ[i] && mw.typ[i] <= 2999)))
                 {
                     if (on_off1.Initialpos)
                     {
@@ -1560,7 +1561,9 @@ namespace wallstat1
                         b = 0.2;
                         h = 0.2;
                         // When not in relative mode, the node height is rescaled against the
-                        // ground height by multi2. This writes into mw.z itself.
+                        // ground height by multi2. This writes into mw.z, which is put back from
+                        // z1 once the column is drawn.
+                        z1 = mw.z[i];
                         if (on_off1.Relative == false)
                         {
                             mw.z[i] = mw.z[i] - mw.GL_z[0] + mw.GL_z[0] / on_off1.multi2;
@@ -1571,8 +1574,8 @@ namespace wallstat1
                         GL.Material(MaterialFace.Front, MaterialParameter.Shininess, mat_shininess);
                         GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, blue_col);
                         GL.Begin(BeginMode.Quads);
-                        // Each time this block runs, 0.0675 is taken off the stored node height
-                        // before the column top is set at z·multi2.
+                        // 0.0675 is taken off the node height before the column top is set at
+                        // z·multi2.
                         mw.z[i] = mw.z[i] - 0.0675;
                         GL.Normal3(lx, mx, nx);
                         GL.Vertex3(mw.x[i] - b, mw.y[i] - h, mw.z[i] * on_off1.multi2);
@@ -1643,6 +1646,7 @@ namespace wallstat1
                         GL.Vertex3(mw.x[i] + b, mw.y[i] - h, mw.GL_z[0]);
                         GL.Vertex3(mw.x[i] - b, mw.y[i] - h, mw.GL_z[0]);
                         GL.End();
+                        mw.z[i] = z1;
                     }
                 }
             }
