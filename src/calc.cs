@@ -26,7 +26,7 @@ namespace wallstat1
             double shear_Qud;
             double sum_w;
             double upper_w;
-            double sum_h;
+            double building_h;
             double pi = 3.141592653589;
             double offset_x = 0.0;
             double offset_y = 0.0;
@@ -70,7 +70,7 @@ namespace wallstat1
                     {
                         w[j] += mw.mg[i];
                     }
-                    checked { ++j; }
+                    j++;
                 }
                 // The top band has no upper edge, so roof nodes above the highest level still go
                 // to the top storey.
@@ -78,7 +78,7 @@ namespace wallstat1
                 {
                     w[Movie.floor_number_r] += mw.mg[i];
                 }
-                checked { ++i; }
+                i++;
             }
             // sigma_w[i] is the weight carried by storey i, the sum of w[i] and every level above
             // it. w[0] at ground is never included. For example, with w[1]=30 and w[2]=20,
@@ -89,11 +89,11 @@ namespace wallstat1
                 while (j <= Movie.floor_number_r)
                 {
                     sigma_w[i] += w[j];
-                    checked { ++j; }
+                    j++;
                 }
             }
             // The bottom storey's Ai is fixed at 1. Upper storeys follow Ai = 1 + (1/sqrt(alpha) -
-            // alpha)·2T/(1+3T), where alpha is the share of the weight above and T = 0.03·sum_h.
+            // alpha)·2T/(1+3T), where alpha is the share of the weight above and T = 0.03·building_h.
             // For example, alpha=0.4 and T=0.18 give 1 + (1.581 - 0.4)·0.36/1.54 ≈ 1.276.
             Ai[1] = 1.0;
             i = 2;
@@ -101,26 +101,26 @@ namespace wallstat1
             {
                 sum_w = 0.0;
                 upper_w = 0.0;
-                sum_h = 0.0;
+                building_h = 0.0;
                 j = 1;
                 while (j <= Movie.floor_number_r)
                 {
                     sum_w += w[j];
-                    // sum_h ends as the height of the top level, the building height.
-                    sum_h = Movie.w_floor_r[j];
-                    checked { ++j; }
+                    // building_h ends as the height of the top level.
+                    building_h = Movie.w_floor_r[j];
+                    j++;
                 }
                 j = i + 1;
                 while (j <= Movie.floor_number_r)
                 {
                     upper_w += w[j];
-                    checked { ++j; }
+                    j++;
                 }
                 // upper_w adds w[i] last so that the sum covers storey i and everything above it,
                 // which makes it equal to sigma_w[i].
                 upper_w += w[i];
-                Ai[i] = 1.0 + (((1.0 / Math.Sqrt(upper_w / sum_w)) - (upper_w / sum_w)) * (((2.0 * 0.03) * sum_h) / (1.0 + (0.09 * sum_h))));
-                checked { ++i; }
+                Ai[i] = 1.0 + (((1.0 / Math.Sqrt(upper_w / sum_w)) - (upper_w / sum_w)) * (((2.0 * 0.03) * building_h) / (1.0 + (0.09 * building_h))));
+                i++;
             }
             // For each storey this finds the first step at which drift passes the damage limit and
             // the safety limit, and the first step at which shear passes Ci and Qud. A value of 0
@@ -209,7 +209,7 @@ namespace wallstat1
                             }
                         }
                     }
-                    checked { ++j; }
+                    j++;
                 }
             }
             // For a pushover, each storey's curve is searched for a softening point. A flag is set
@@ -252,9 +252,9 @@ namespace wallstat1
                                 break;
                             }
                         }
-                        checked { ++j; }
+                        j++;
                     }
-                    checked { ++i; }
+                    i++;
                 }
                 // Movie.imax is shortened for good here, so later plotting and later calls stop at
                 // the larger of cut_step and the ultimate step. If no drop is found, cut_step
@@ -270,9 +270,8 @@ namespace wallstat1
             }
             if ((mode == 1) | (mode == 3))
             {
-                string area_name = "Area1";
                 chart1.ChartAreas.Clear();
-                chart1.ChartAreas.Add(new ChartArea(area_name));
+                chart1.ChartAreas.Add(new ChartArea("Area1"));
                 chart1.ChartAreas[0].Axes[0].Title = "d[mm]";
                 chart1.ChartAreas[0].Axes[1].Title = "Q[kN]";
                 chart1.ChartAreas[0].Axes[0].TitleFont = font;
@@ -321,7 +320,7 @@ namespace wallstat1
                         }
                         x_max[i] = 0.0;
                         y_max[i] = 0.0;
-                        checked { ++i; }
+                        i++;
                     }
                     chart1.Series.Add("降伏");
                     chart1.Series["降伏"].ChartType = SeriesChartType.Line;
@@ -377,15 +376,13 @@ namespace wallstat1
                             {
                                 // Drift is multiplied by 1000 to fit the d[mm] axis. Shear is
                                 // drawn as stored, against Q[kN].
-                                DataPoint point = new DataPoint(Movie.x0[j, i] * 1000.0, Movie.Qx[j, i]);
-                                chart1.Series[plot_x[i]].Points.Add(point);
+                                chart1.Series[plot_x[i]].Points.Add(new DataPoint(Movie.x0[j, i] * 1000.0, Movie.Qx[j, i]));
                             }
                             else
                             {
-                                DataPoint point = new DataPoint(Movie.y0[j, i] * 1000.0, Movie.Qy[j, i]);
-                                chart1.Series[plot_y[i]].Points.Add(point);
+                                chart1.Series[plot_y[i]].Points.Add(new DataPoint(Movie.y0[j, i] * 1000.0, Movie.Qy[j, i]));
                             }
-                            checked { ++j; }
+                            j++;
                         }
                         // This always holds inside this branch. It repeats the condition already
                         // checked above.
@@ -398,70 +395,58 @@ namespace wallstat1
                                 // damage, safety, Ci and Ds steps are found per storey.
                                 if (Movie.yield_step > 0)
                                 {
-                                    DataPoint point = new DataPoint(Movie.x0[Movie.yield_step, i] * 1000.0, Movie.Qx[Movie.yield_step, i]);
-                                    chart1.Series["降伏"].Points.Add(point);
+                                    chart1.Series["降伏"].Points.Add(new DataPoint(Movie.x0[Movie.yield_step, i] * 1000.0, Movie.Qx[Movie.yield_step, i]));
                                 }
                                 if (Movie.ultimate_step > 0)
                                 {
-                                    DataPoint point = new DataPoint(Movie.x0[Movie.ultimate_step, i] * 1000.0, Movie.Qx[Movie.ultimate_step, i]);
-                                    chart1.Series["終局"].Points.Add(point);
+                                    chart1.Series["終局"].Points.Add(new DataPoint(Movie.x0[Movie.ultimate_step, i] * 1000.0, Movie.Qx[Movie.ultimate_step, i]));
                                 }
                                 if (damage_step[i] > 0)
                                 {
-                                    DataPoint point = new DataPoint(Movie.x0[damage_step[i], i] * 1000.0, Movie.Qx[damage_step[i], i]);
-                                    chart1.Series["損傷限界"].Points.Add(point);
+                                    chart1.Series["損傷限界"].Points.Add(new DataPoint(Movie.x0[damage_step[i], i] * 1000.0, Movie.Qx[damage_step[i], i]));
                                 }
                                 if (safe_step[i] > 0)
                                 {
-                                    DataPoint point = new DataPoint(Movie.x0[safe_step[i], i] * 1000.0, Movie.Qx[safe_step[i], i]);
-                                    chart1.Series["安全限界"].Points.Add(point);
+                                    chart1.Series["安全限界"].Points.Add(new DataPoint(Movie.x0[safe_step[i], i] * 1000.0, Movie.Qx[safe_step[i], i]));
                                 }
                                 if (C0_step[i] > 0)
                                 {
-                                    DataPoint point = new DataPoint(Movie.x0[C0_step[i], i] * 1000.0, Movie.Qx[C0_step[i], i]);
-                                    chart1.Series["Ci 時"].Points.Add(point);
+                                    chart1.Series["Ci 時"].Points.Add(new DataPoint(Movie.x0[C0_step[i], i] * 1000.0, Movie.Qx[C0_step[i], i]));
                                 }
                                 if (Ds_step[i] > 0)
                                 {
-                                    DataPoint point = new DataPoint(Movie.x0[Ds_step[i], i] * 1000.0, Movie.Qx[Ds_step[i], i]);
-                                    chart1.Series["Ds 時"].Points.Add(point);
+                                    chart1.Series["Ds 時"].Points.Add(new DataPoint(Movie.x0[Ds_step[i], i] * 1000.0, Movie.Qx[Ds_step[i], i]));
                                 }
                             }
                             else
                             {
                                 if (Movie.yield_step > 0)
                                 {
-                                    DataPoint point = new DataPoint(Movie.y0[Movie.yield_step, i] * 1000.0, Movie.Qy[Movie.yield_step, i]);
-                                    chart1.Series["降伏"].Points.Add(point);
+                                    chart1.Series["降伏"].Points.Add(new DataPoint(Movie.y0[Movie.yield_step, i] * 1000.0, Movie.Qy[Movie.yield_step, i]));
                                 }
                                 if (Movie.ultimate_step > 0)
                                 {
-                                    DataPoint point = new DataPoint(Movie.y0[Movie.ultimate_step, i] * 1000.0, Movie.Qy[Movie.ultimate_step, i]);
-                                    chart1.Series["終局"].Points.Add(point);
+                                    chart1.Series["終局"].Points.Add(new DataPoint(Movie.y0[Movie.ultimate_step, i] * 1000.0, Movie.Qy[Movie.ultimate_step, i]));
                                 }
                                 if (damage_step[i] > 0)
                                 {
-                                    DataPoint point = new DataPoint(Movie.y0[damage_step[i], i] * 1000.0, Movie.Qy[damage_step[i], i]);
-                                    chart1.Series["損傷限界"].Points.Add(point);
+                                    chart1.Series["損傷限界"].Points.Add(new DataPoint(Movie.y0[damage_step[i], i] * 1000.0, Movie.Qy[damage_step[i], i]));
                                 }
                                 if (safe_step[i] > 0)
                                 {
-                                    DataPoint point = new DataPoint(Movie.y0[safe_step[i], i] * 1000.0, Movie.Qy[safe_step[i], i]);
-                                    chart1.Series["安全限界"].Points.Add(point);
+                                    chart1.Series["安全限界"].Points.Add(new DataPoint(Movie.y0[safe_step[i], i] * 1000.0, Movie.Qy[safe_step[i], i]));
                                 }
                                 if (C0_step[i] > 0)
                                 {
-                                    DataPoint point = new DataPoint(Movie.y0[C0_step[i], i] * 1000.0, Movie.Qy[C0_step[i], i]);
-                                    chart1.Series["Ci 時"].Points.Add(point);
+                                    chart1.Series["Ci 時"].Points.Add(new DataPoint(Movie.y0[C0_step[i], i] * 1000.0, Movie.Qy[C0_step[i], i]));
                                 }
                                 if (Ds_step[i] > 0)
                                 {
-                                    DataPoint point = new DataPoint(Movie.y0[Ds_step[i], i] * 1000.0, Movie.Qy[Ds_step[i], i]);
-                                    chart1.Series["Ds 時"].Points.Add(point);
+                                    chart1.Series["Ds 時"].Points.Add(new DataPoint(Movie.y0[Ds_step[i], i] * 1000.0, Movie.Qy[Ds_step[i], i]));
                                 }
                             }
                         }
-                        checked { ++i; }
+                        i++;
                     }
                 }
                 else
@@ -483,7 +468,7 @@ namespace wallstat1
                         chart1.Series[plot_y[i]].MarkerSize = 3;
                         x_max[i] = 0.0;
                         y_max[i] = 0.0;
-                        checked { ++i; }
+                        i++;
                     }
                     i = 1;
                     while (i <= Movie.floor_number_r)
@@ -491,22 +476,19 @@ namespace wallstat1
                         j = 1;
                         while (j <= Movie.imax)
                         {
-                            DataPoint point_x = new DataPoint(Movie.x0[j, i] * 1000.0, Movie.Qx[j, i]);
-                            chart1.Series[plot_x[i]].Points.Add(point_x);
-                            DataPoint point_y = new DataPoint(Movie.y0[j, i] * 1000.0, Movie.Qy[j, i]);
-                            chart1.Series[plot_y[i]].Points.Add(point_y);
-                            checked { ++j; }
+                            chart1.Series[plot_x[i]].Points.Add(new DataPoint(Movie.x0[j, i] * 1000.0, Movie.Qx[j, i]));
+                            chart1.Series[plot_y[i]].Points.Add(new DataPoint(Movie.y0[j, i] * 1000.0, Movie.Qy[j, i]));
+                            j++;
                         }
-                        checked { ++i; }
+                        i++;
                     }
                 }
             }
             else
             {
-                string area_name = "Area1";
                 chart1.Series.Clear();
                 chart1.ChartAreas.Clear();
-                chart1.ChartAreas.Add(new ChartArea(area_name));
+                chart1.ChartAreas.Add(new ChartArea("Area1"));
                 // The capacity chart needs pushover data. When result.abs or push is false, only
                 // an empty area is shown.
                 if (result.abs & push)
@@ -664,7 +646,7 @@ namespace wallstat1
                             sum_x += (w[i] * Movie.x0A[j, i]) * 100.0;
                             sum_y2 += (w[i] * (Movie.y0A[j, i] * 100.0)) * (Movie.y0A[j, i] * 100.0);
                             sum_y += (w[i] * Movie.y0A[j, i]) * 100.0;
-                            checked { ++i; }
+                            i++;
                         }
                         // A very small denominator is clamped to ±1 to avoid dividing by about
                         // zero. If sum_x is exactly 0, Math.Sign gives 0 and the division still
@@ -672,7 +654,7 @@ namespace wallstat1
                         // dominant direction, and only steps after it are plotted.
                         if (Math.Abs(sum_x) < 1.0)
                         {
-                            sum_x = Math.Sign(sum_x) * 1;
+                            sum_x = Math.Sign(sum_x);
                             if (Math.Abs(Movie.x0_max[1]) > Math.Abs(Movie.y0_max[1]))
                             {
                                 start_step = j;
@@ -684,7 +666,7 @@ namespace wallstat1
                         single_Ax[j] = (((1.0 / (sum_x * sum_x)) * sum_x2) * Movie.Qx[j, 1]) * 980.0;
                         if (Math.Abs(sum_y) < 1.0)
                         {
-                            sum_y = Math.Sign(sum_y) * 1;
+                            sum_y = Math.Sign(sum_y);
                             if (Math.Abs(Movie.x0_max[1]) < Math.Abs(Movie.y0_max[1]))
                             {
                                 start_step = j;
@@ -711,7 +693,7 @@ namespace wallstat1
                         {
                             offset_y = single_dy[j];
                         }
-                        checked { ++j; }
+                        j++;
                     }
                     j = 1;
                     while (j <= Movie.imax)
@@ -744,14 +726,12 @@ namespace wallstat1
                                 // put it back in the centimetre scale used with A in gal. For
                                 // example, A=500 gal and d=5 cm give ω=10 and T≈0.628 s.
                                 T[j] = (2.0 * pi) / Math.Sqrt(Math.Abs(single_Ax[j] / (single_dx[j] / 10.0)));
-                                DataPoint point = new DataPoint(single_dx[j], single_Ax[j]);
-                                chart1.Series[plot_x[1]].Points.Add(point);
+                                chart1.Series[plot_x[1]].Points.Add(new DataPoint(single_dx[j], single_Ax[j]));
                             }
                             else
                             {
                                 T[j] = (2.0 * pi) / Math.Sqrt(Math.Abs(single_Ay[j] / (single_dy[j] / 10.0)));
-                                DataPoint point = new DataPoint(single_dy[j], single_Ay[j]);
-                                chart1.Series[plot_y[1]].Points.Add(point);
+                                chart1.Series[plot_y[1]].Points.Add(new DataPoint(single_dy[j], single_Ay[j]));
                             }
                             // Ductility myu is the ultimate displacement over the yield
                             // displacement, with a floor of 1. It is only set after start_step.
@@ -818,7 +798,7 @@ namespace wallstat1
                         {
                             Sa[j] = ((((2.0 * pi) * 0.815) * 2.7) / T[j]) * p * q * Z;
                         }
-                        checked { ++j; }
+                        j++;
                     }
                     // Demand spectra, damping reduction and response points are only worked out
                     // when an ultimate step exists.
@@ -858,10 +838,8 @@ namespace wallstat1
                                     }
                                     // The point spectrum is drawn in mm and gal. The medium demand
                                     // is drawn as 0.2 times the large demand.
-                                    DataPoint large_point = new DataPoint(Sd[j] * 1000.0, Sa[j] * 100.0);
-                                    chart1.Series[large_name].Points.Add(large_point);
-                                    DataPoint medium_point = new DataPoint(Sd[j] * 1000.0 * 0.2, (Sa[j] * 100.0) * 0.2);
-                                    chart1.Series[medium_name].Points.Add(medium_point);
+                                    chart1.Series[large_name].Points.Add(new DataPoint(Sd[j] * 1000.0, Sa[j] * 100.0));
+                                    chart1.Series[medium_name].Points.Add(new DataPoint(Sd[j] * 1000.0 * 0.2, (Sa[j] * 100.0) * 0.2));
                                     if (Movie.x0_max[1] > 0.0)
                                     {
                                         // The axis limit is reset at every step, so the one that
@@ -890,10 +868,8 @@ namespace wallstat1
                                             max_Sah_step = j;
                                         }
                                     }
-                                    DataPoint large_point = new DataPoint(Sd[j] * 1000.0, Sa[j] * 100.0);
-                                    chart1.Series[large_name].Points.Add(large_point);
-                                    DataPoint medium_point = new DataPoint(Sd[j] * 1000.0 * 0.2, (Sa[j] * 100.0) * 0.2);
-                                    chart1.Series[medium_name].Points.Add(medium_point);
+                                    chart1.Series[large_name].Points.Add(new DataPoint(Sd[j] * 1000.0, Sa[j] * 100.0));
+                                    chart1.Series[medium_name].Points.Add(new DataPoint(Sd[j] * 1000.0 * 0.2, (Sa[j] * 100.0) * 0.2));
                                     if (Movie.y0_max[1] > 0.0)
                                     {
                                         chart1.ChartAreas[0].AxisX.Maximum = single_dy[j] * 1.2;
@@ -904,7 +880,7 @@ namespace wallstat1
                                     }
                                 }
                             }
-                            checked { ++j; }
+                            j++;
                         }
                         double r_curve = 0.0;
                         double r_large = 0.0;
@@ -938,8 +914,7 @@ namespace wallstat1
                                 }
                                 if (j > max_Sah_step)
                                 {
-                                    DataPoint point = new DataPoint(Sdh[j] * 1000.0, Sah[j] * 100.0);
-                                    chart1.Series["Fh遷移曲線"].Points.Add(point);
+                                    chart1.Series["Fh遷移曲線"].Points.Add(new DataPoint(Sdh[j] * 1000.0, Sah[j] * 100.0));
                                     r_large = (Sdh[j] * 1000.0) * (Sdh[j] * 1000.0) + (Sah[j] * 100.0) * (Sah[j] * 100.0);
                                     if ((r_curve > r_large) & !large_found)
                                     {
@@ -954,11 +929,10 @@ namespace wallstat1
                                     medium_found = true;
                                 }
                             }
-                            checked { ++j; }
+                            j++;
                         }
                     }
-                    DataPoint origin = new DataPoint(0.0, 0.0);
-                    chart1.Series["完全弾塑性"].Points.Add(origin);
+                    chart1.Series["完全弾塑性"].Points.Add(new DataPoint(0.0, 0.0));
                     // These keep the earliest step over all storeys at which each limit was
                     // crossed. Zero means no storey reached it.
                     damage_min = 0;
@@ -996,7 +970,7 @@ namespace wallstat1
                                 Ds_min = Ds_step[i];
                             }
                         }
-                        checked { ++i; }
+                        i++;
                     }
                     // The plastic curve ends at the earliest of imax, the ultimate step and the
                     // first safety-limit step. It passes through the equal-energy yield
@@ -1014,17 +988,13 @@ namespace wallstat1
                     {
                         if (Math.Abs(Movie.x0_max[1]) > Math.Abs(Movie.y0_max[1]))
                         {
-                            DataPoint yield_point = new DataPoint(single_dx1[ult_step], single_Ax[ult_step]);
-                            chart1.Series["完全弾塑性"].Points.Add(yield_point);
-                            DataPoint ult_point = new DataPoint(single_dx[ult_step], single_Ax[ult_step]);
-                            chart1.Series["完全弾塑性"].Points.Add(ult_point);
+                            chart1.Series["完全弾塑性"].Points.Add(new DataPoint(single_dx1[ult_step], single_Ax[ult_step]));
+                            chart1.Series["完全弾塑性"].Points.Add(new DataPoint(single_dx[ult_step], single_Ax[ult_step]));
                         }
                         else
                         {
-                            DataPoint yield_point = new DataPoint(single_dy1[ult_step], single_Ay[ult_step]);
-                            chart1.Series["完全弾塑性"].Points.Add(yield_point);
-                            DataPoint ult_point = new DataPoint(single_dy[ult_step], single_Ay[ult_step]);
-                            chart1.Series["完全弾塑性"].Points.Add(ult_point);
+                            chart1.Series["完全弾塑性"].Points.Add(new DataPoint(single_dy1[ult_step], single_Ay[ult_step]));
+                            chart1.Series["完全弾塑性"].Points.Add(new DataPoint(single_dy[ult_step], single_Ay[ult_step]));
                         }
                     }
                     // Markers follow the dominant direction. Here a tie goes to Y, to match the
@@ -1033,8 +1003,7 @@ namespace wallstat1
                     {
                         if (Movie.yield_step > 0)
                         {
-                            DataPoint point = new DataPoint(single_dy[Movie.yield_step], single_Ay[Movie.yield_step]);
-                            chart1.Series["降伏"].Points.Add(point);
+                            chart1.Series["降伏"].Points.Add(new DataPoint(single_dy[Movie.yield_step], single_Ay[Movie.yield_step]));
                         }
                         if (Movie.ultimate_step > 0)
                         {
@@ -1042,95 +1011,78 @@ namespace wallstat1
                             // before imax. Otherwise it sits at the last plotted step.
                             if ((Movie.imax > Movie.ultimate_step) & (Movie.ultimate_step > 0))
                             {
-                                DataPoint point = new DataPoint(single_dy[Movie.ultimate_step], single_Ay[Movie.ultimate_step]);
-                                chart1.Series["終局"].Points.Add(point);
+                                chart1.Series["終局"].Points.Add(new DataPoint(single_dy[Movie.ultimate_step], single_Ay[Movie.ultimate_step]));
                             }
                             else
                             {
-                                DataPoint point = new DataPoint(single_dy[Movie.imax], single_Ay[Movie.imax]);
-                                chart1.Series["終局"].Points.Add(point);
+                                chart1.Series["終局"].Points.Add(new DataPoint(single_dy[Movie.imax], single_Ay[Movie.imax]));
                             }
                         }
                         if (C0_min > 0)
                         {
-                            DataPoint point = new DataPoint(single_dy[C0_min], single_Ay[C0_min]);
-                            chart1.Series["Ci 時"].Points.Add(point);
+                            chart1.Series["Ci 時"].Points.Add(new DataPoint(single_dy[C0_min], single_Ay[C0_min]));
                         }
                         if (Ds_min > 0)
                         {
-                            DataPoint point = new DataPoint(single_dy[Ds_min], single_Ay[Ds_min]);
-                            chart1.Series["Ds 時"].Points.Add(point);
+                            chart1.Series["Ds 時"].Points.Add(new DataPoint(single_dy[Ds_min], single_Ay[Ds_min]));
                         }
                         if (damage_min > 0)
                         {
-                            DataPoint point = new DataPoint(single_dy[damage_min], single_Ay[damage_min]);
-                            chart1.Series["損傷限界"].Points.Add(point);
+                            chart1.Series["損傷限界"].Points.Add(new DataPoint(single_dy[damage_min], single_Ay[damage_min]));
                         }
                         if (safe_min > 0)
                         {
-                            DataPoint point = new DataPoint(single_dy[safe_min], single_Ay[safe_min]);
-                            chart1.Series["安全限界"].Points.Add(point);
+                            chart1.Series["安全限界"].Points.Add(new DataPoint(single_dy[safe_min], single_Ay[safe_min]));
                         }
                         if (medium_step > 0)
                         {
-                            DataPoint point = new DataPoint(single_dy[medium_step], single_Ay[medium_step]);
-                            chart1.Series["稀応答"].Points.Add(point);
+                            chart1.Series["稀応答"].Points.Add(new DataPoint(single_dy[medium_step], single_Ay[medium_step]));
                         }
                         if (large_step > 0)
                         {
-                            DataPoint point = new DataPoint(single_dy[large_step], single_Ay[large_step]);
-                            chart1.Series["極稀応答"].Points.Add(point);
+                            chart1.Series["極稀応答"].Points.Add(new DataPoint(single_dy[large_step], single_Ay[large_step]));
                         }
                     }
                     else
                     {
                         if (Movie.yield_step > 0)
                         {
-                            DataPoint point = new DataPoint(single_dx[Movie.yield_step], single_Ax[Movie.yield_step]);
-                            chart1.Series["降伏"].Points.Add(point);
+                            chart1.Series["降伏"].Points.Add(new DataPoint(single_dx[Movie.yield_step], single_Ax[Movie.yield_step]));
                         }
                         if (Movie.ultimate_step > 0)
                         {
                             if ((Movie.imax > Movie.ultimate_step) & (Movie.ultimate_step > 0))
                             {
-                                DataPoint point = new DataPoint(single_dx[Movie.ultimate_step], single_Ax[Movie.ultimate_step]);
-                                chart1.Series["終局"].Points.Add(point);
+                                chart1.Series["終局"].Points.Add(new DataPoint(single_dx[Movie.ultimate_step], single_Ax[Movie.ultimate_step]));
                             }
                             else
                             {
-                                DataPoint point = new DataPoint(single_dx[Movie.imax], single_Ax[Movie.imax]);
-                                chart1.Series["終局"].Points.Add(point);
+                                chart1.Series["終局"].Points.Add(new DataPoint(single_dx[Movie.imax], single_Ax[Movie.imax]));
                             }
                         }
                         if (C0_min > 0)
                         {
-                            DataPoint point = new DataPoint(single_dx[C0_min], single_Ax[C0_min]);
-                            chart1.Series["Ci 時"].Points.Add(point);
+                            chart1.Series["Ci 時"].Points.Add(new DataPoint(single_dx[C0_min], single_Ax[C0_min]));
                         }
                         if (Ds_min > 0)
                         {
-                            DataPoint point = new DataPoint(single_dx[Ds_min], single_Ax[Ds_min]);
-                            chart1.Series["Ds 時"].Points.Add(point);
+                            chart1.Series["Ds 時"].Points.Add(new DataPoint(single_dx[Ds_min], single_Ax[Ds_min]));
                         }
                         if (damage_min > 0)
                         {
-                            DataPoint point = new DataPoint(single_dx[damage_min], single_Ax[damage_min]);
-                            chart1.Series["損傷限界"].Points.Add(point);
+                            chart1.Series["損傷限界"].Points.Add(new DataPoint(single_dx[damage_min], single_Ax[damage_min]));
                         }
                         if (safe_min > 0)
                         {
-                            DataPoint point = new DataPoint(single_dx[safe_min], single_Ax[safe_min]);
-                            chart1.Series["安全限界"].Points.Add(point);
+                            chart1.Series["安全限界"].Points.Add(new DataPoint(single_dx[safe_min], single_Ax[safe_min]));
                         }
                         if (medium_step > 0)
                         {
-                            DataPoint point = new DataPoint(single_dx[medium_step], single_Ax[medium_step]);
-                            chart1.Series["稀応答"].Points.Add(point);
+                            chart1.Series["稀応答"].Points.Add(new DataPoint(single_dx[medium_step], single_Ax[medium_step]));
                         }
                         if (large_step > 0)
                         {
-                            DataPoint point = new DataPoint(single_dx[large_step], single_Ax[large_step]);
-                            chart1.Series["極稀応答"].Points.Add(point);
+                            chart1.Series["極稀応答"].Points.Add(new DataPoint(single_dx[large_step], single_Ax[large_step]));
                             // This return is the last statement on the X path, so it changes
                             // nothing about what is drawn.
                             return;
