@@ -11,7 +11,7 @@ namespace wallstat1
 	{
 		int i, j;
 		double[] temp = new double[100];
-		double left_mass, right_mass, temp_h;
+		double sum_w, upper_w, building_h;
 		string[] temp_s = new string[1000];
 
 		push=true;
@@ -21,9 +21,9 @@ namespace wallstat1
 		                                MessageBoxButtons.OKCancel,MessageBoxIcon.Warning,MessageBoxDefaultButton.Button2)==DialogResult.Cancel) return;
 		weight_center();
 
-		double x_dir=double.Parse(textBox4.Text);
-		double y_dir=double.Parse(textBox5.Text);
-		temp_h=double.Parse(h_value.Text);
+		double x_pos=double.Parse(textBox4.Text);
+		double y_pos=double.Parse(textBox5.Text);
+		building_h=double.Parse(h_value.Text);
 
 		StreamReader sr;
 		int default1_line;
@@ -91,24 +91,24 @@ namespace wallstat1
 			sw.Write(speed.Text);
 			for(i=2;i<=mw.floor_number;i++)
 			{
-				// left_mass ends up as the total weight of all floors, and right_mass as the
+				// sum_w ends up as the total weight of all floors, and upper_w as the
 				// weight of floor i and every floor above it.
-				left_mass=0;
-				right_mass=0;
+				sum_w=0;
+				upper_w=0;
 				for(j=1;j<=mw.floor_number;j++)
 				{
-					left_mass=left_mass+mw.w_weight[j];
+					sum_w=sum_w+mw.w_weight[j];
 				}
 				for(j=i+1;j<=mw.floor_number;j++)
 				{
-					right_mass=right_mass+mw.w_weight[j];
+					upper_w=upper_w+mw.w_weight[j];
 				}
-				right_mass=right_mass+mw.w_weight[i];
+				upper_w=upper_w+mw.w_weight[i];
 				// Ai-style shear distribution. The period is taken as 0.03*h, so 2*0.03h/(1+0.09h)
-				// equals 2T/(1+3T), and alpha is right_mass/left_mass. Example: two floors of
+				// equals 2T/(1+3T), and alpha is upper_w/sum_w. Example: two floors of
 				// weight 10 each with h=10 give alpha=0.5 and 2T/(1+3T)=0.6/1.9=0.316. The factor
 				// is then 1+(1.414-0.5)*0.316=1.289.
-				temp[i]=1+((1/Math.Sqrt(right_mass/left_mass)-right_mass/left_mass)*2*0.03*temp_h/(1+0.09*temp_h));
+				temp[i]=1+((1/Math.Sqrt(upper_w/sum_w)-upper_w/sum_w)*2*0.03*building_h/(1+0.09*building_h));
 			}
 			for(i=2;i<=mw.floor_number;i++)
 			{
@@ -210,7 +210,7 @@ namespace wallstat1
 		if(!checkBox2.Checked)
 		{
 			ARG="-t \""+model+"\" -o \""+trj+"\" -p \""+parm+"\" -d \""+dataout+"\" -mn \""+mn+"\" -i \""+default1+
-				"\" -ld "+x_dir.ToString("F5")+" -lp "+y_dir.ToString("F5")+" -is "+textBox6.Text;
+				"\" -ld "+x_pos.ToString("F5")+" -lp "+y_pos.ToString("F5")+" -is "+textBox6.Text;
 			ARG+=" -mode 1";
 			ARG+=" -g "+mw.floor_number.ToString();
 			for(i=1;i<=mw.floor_number;i++)
@@ -224,7 +224,7 @@ namespace wallstat1
 		else
 		{
 			ARG="-o \""+trj+"\" -p \""+parm+"\" -d \""+dataout+"\" -mn \""+mn+"\" -i \""+default1+"\" -ld "
-				+x_dir.ToString("F5")+" -lp "+y_dir.ToString("F5");
+				+x_pos.ToString("F5")+" -lp "+y_pos.ToString("F5");
 			ARG+=" -mode 2";
 			ARG+=" -g "+mw.floor_number.ToString();
 			for(i=1;i<=mw.floor_number;i++)
@@ -464,7 +464,7 @@ namespace wallstat1
 			double atemp, vtemp, ytemp;
 			double pi=3.14159265359;
 
-			double[,] a = new double[1000000,3];
+			double[,] a = new double[NW,3];
 
 			h[0]=0.02;
 			h[1]=0.05;

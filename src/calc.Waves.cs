@@ -55,7 +55,7 @@ namespace wallstat1
         {
             if (mw.result.Visible == false)
             {
-                wallstat1.result.now_path = Application.StartupPath;
+                result.now_path = Application.StartupPath;
                 mw.result.Show();
             }
             mw.result.BringToFront();
@@ -342,7 +342,7 @@ namespace wallstat1
                         }
                         for (a = 0; a < imax - 2; a++)
                         {
-                            DataPoint data2 = new DataPoint((double)(a) / dF1, wave_a[a, 0] * 100 * ax * Math.Abs(C1) * A1);
+                            DataPoint data2 = new DataPoint(a / dF1, wave_a[a, 0] * 100 * ax * Math.Abs(C1) * A1);
                             if (this.comboBox4.SelectedIndex == 0)
                             {
                                 this.chart2.Series["x"].Points.Add(data2);
@@ -396,7 +396,7 @@ namespace wallstat1
                         }
                         for (a = 0; a < imax - 2; a++)
                         {
-                            DataPoint data2 = new DataPoint((double)(a) / dF2, wave_a[a, 0] * 100 * ax * Math.Abs(C2) * A2);
+                            DataPoint data2 = new DataPoint(a / dF2, wave_a[a, 0] * 100 * ax * Math.Abs(C2) * A2);
                             if (this.comboBox4.SelectedIndex == 0)
                             {
                                 this.chart2.Series["y"].Points.Add(data2);
@@ -441,7 +441,7 @@ namespace wallstat1
                         }
                         for (a = 0; a < imax - 2; a++)
                         {
-                            DataPoint data2 = new DataPoint((double)(a) / dF3, wave_a[a, 0] * 100 * ax * Math.Abs(C3) * A3);
+                            DataPoint data2 = new DataPoint(a / dF3, wave_a[a, 0] * 100 * ax * Math.Abs(C3) * A3);
                             this.chart2.Series["z"].Points.Add(data2);
                         }
                         for (a = 0; a < imax; a++)
@@ -836,7 +836,7 @@ namespace wallstat1
                 sw3.Write(load_type_y[waves.SelectedIndex - 2] + ",\"" + Application.StartupPath.Remove(Application.StartupPath.Length - 7, 7) + "\\studio\\wave\\" + load_y[waves.SelectedIndex - 2] + ",{0}\r\n", phase_y[waves.SelectedIndex - 2] * double.Parse(textBox1.Text));
                 sw3.Write(load_type_z[waves.SelectedIndex - 2] + ",\"" + Application.StartupPath.Remove(Application.StartupPath.Length - 7, 7) + "\\studio\\wave\\" + load_z[waves.SelectedIndex - 2] + ",{0}\r\n", phase_z[waves.SelectedIndex - 2] * double.Parse(textBox1.Text));
                 sw3.Close();
-                calc.default1 = Application.StartupPath + "\\default1.ini";
+                default1 = Application.StartupPath + "\\default1.ini";
             }
 
             if (model == "")
