@@ -22,8 +22,8 @@ namespace wallstat1
         /// </summary>
         public static void damper(string damper_file)
         {
-            int i, k = default;
-            double x1 = default, y1 = default, z1 = default, x2 = default, y2 = default, z2 = default;
+            int i, k;
+            double x1, y1, z1, x2, y2, z2;
             string[] s;
             int mn;
 

@@ -1,6 +1,3 @@
-using System.Xml.Serialization;
-using System.Drawing.Imaging;
-
 namespace wallstat1
 {
     public partial class input
@@ -63,10 +60,10 @@ namespace wallstat1
             // The first a that passes gives the largest negative index still at or below min_x, so
             // the grid covers every member end. Each search is limited to indices -100..99; if
             // none passes, the bound keeps its starting value.
-            for (a = -100; a < 100; a++) { if (-(a) * module_x <= min_x) { min_xl = (-(a)); break; } }
-            for (a = -100; a < 100; a++) { if (-(a) * module_y <= min_y) { min_yl = (-(a)); break; } }
-            for (a = -100; a < 100; a++) { if ((a) * module_x >= max_x) { max_xl = (a); break; } }
-            for (a = -100; a < 100; a++) { if ((a) * module_y >= max_y) { max_yl = (a); break; } }
+            for (a = -100; a < 100; a++) { if (-a * module_x <= min_x) { min_xl = -a; break; } }
+            for (a = -100; a < 100; a++) { if (-a * module_y <= min_y) { min_yl = -a; break; } }
+            for (a = -100; a < 100; a++) { if (a * module_x >= max_x) { max_xl = a; break; } }
+            for (a = -100; a < 100; a++) { if (a * module_y >= max_y) { max_yl = a; break; } }
 
             bool x1, x2, x3, x4;
             x1 = false;
