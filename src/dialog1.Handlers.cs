@@ -423,28 +423,25 @@ public partial class dialog1{
 
     void button1_Click_1(object sender, EventArgs e)
     {
-        int aim;
-        aim = 1;
+        int aim = 1;
         while (aim <= mw.r_Inc)
         {
-            Console.WriteLine("r_Inc = " + aim.ToString() + " , points = " + this._points.Sum((Item s) => { return s.Inc == aim ? 1 : 0; }));
-            List<Item> list = this._points.FindAll((Item s) => { return s.Inc == aim; });
+            Console.WriteLine("r_Inc = " + aim.ToString() + " , points = " + _points.Sum(s => s.Inc == aim ? 1 : 0));
+            List<Item> list = _points.FindAll(s => s.Inc == aim);
             // Points are grouped by Inc; groups are numbered from 1 up to r_Inc, and
             // roof_number[aim] holds how many points that group has.
-            mw.roof_number[aim] = this._points.Sum((Item s) => { return s.Inc == aim ? 1 : 0; });
-            int cnt = 0;
-            int num = 0;
-            while (num < this._points.Sum((Item s) => { return s.Inc == aim ? 1 : 0; }))
+            mw.roof_number[aim] = _points.Sum(s => s.Inc == aim ? 1 : 0);
+            int i = 0;
+            while (i < _points.Sum(s => s.Inc == aim ? 1 : 0))
             {
-                Console.WriteLine(list[num].Point);
+                Console.WriteLine(list[i].Point);
                 // Point coordinates are narrowed to float when stored in the roof arrays, in the
                 // order FindAll returns them for the group.
-                mw.roof_x[aim, num] = (float)list[num].Point.X;
-                mw.roof_y[aim, num] = (float)list[num].Point.Y;
-                mw.roof_z[aim, num] = (float)list[num].Point.Z;
-                mw.roof_EleID[aim, num] = cnt;
-                cnt++;
-                num++;
+                mw.roof_x[aim, i] = (float)list[i].Point.X;
+                mw.roof_y[aim, i] = (float)list[i].Point.Y;
+                mw.roof_z[aim, i] = (float)list[i].Point.Z;
+                mw.roof_EleID[aim, i] = i;
+                i++;
             }
             aim++;
         }
@@ -456,17 +453,16 @@ public partial class dialog1{
 
     void button2_Click_1(object sender, EventArgs e)
     {
-        int aim;
-        aim = 1;
+        int aim = 1;
         while (aim <= mw.r_Inc)
         {
-            Console.WriteLine("r_Inc = " + aim.ToString() + " , points = " + this._points.Sum((Item s) => { return s.Inc == aim ? 1 : 0; }));
-            List<Item> list = this._points.FindAll((Item s) => { return s.Inc == aim; });
-            int num = 0;
-            while (num < this._points.Sum((Item s) => { return s.Inc == aim ? 1 : 0; }))
+            Console.WriteLine("r_Inc = " + aim.ToString() + " , points = " + _points.Sum(s => s.Inc == aim ? 1 : 0));
+            List<Item> list = _points.FindAll(s => s.Inc == aim);
+            int i = 0;
+            while (i < _points.Sum(s => s.Inc == aim ? 1 : 0))
             {
-                Console.WriteLine(list[num].Point);
-                num++;
+                Console.WriteLine(list[i].Point);
+                i++;
             }
             aim++;
         }
@@ -474,36 +470,35 @@ public partial class dialog1{
 
     void button3_Click_1(object sender, EventArgs e) //水平投影面積の計算
     {
-        int aim;
-        aim = 1;
+        int aim = 1;
         while (aim <= mw.r_Inc)
         {
-            int num = this._points.Sum((Item s) => { return s.Inc == aim ? 1 : 0; });
-            List<Item> points_selected = this._points.FindAll((Item s) => { return s.Inc == aim; });
+            int count = _points.Sum(s => s.Inc == aim ? 1 : 0);
+            List<Item> points_selected = _points.FindAll(s => s.Inc == aim);
             // Fewer than three points cannot enclose an area, so the group is only reported as not
             // forming a face.
-            if (num >= 3)
+            if (count >= 3)
             {
                 double area = 0;
 
-                for (int num2 = 0; num2 < num; num2++)
+                for (int i = 0; i < count; i++)
                 {
                     // A point whose exist flag is false adds no term, but the next point is still
                     // used as its neighbour.
-                    if (points_selected[num2].exist)
+                    if (points_selected[i].exist)
                     {
-                        if (num2 != num - 1)
+                        if (i != count - 1)
                         {
                             // This is the shoelace term for the edge from this vertex to the next.
                             // For a 2 by 3 rectangle, (0,0),(2,0),(2,3),(0,3), the terms are 0, 6,
                             // 6 and 0, which sum to 12.
-                            area += points_selected[num2].Point.X * points_selected[num2 + 1].Point.Y - points_selected[num2].Point.Y * points_selected[num2 + 1].Point.X;
+                            area += points_selected[i].Point.X * points_selected[i + 1].Point.Y - points_selected[i].Point.Y * points_selected[i + 1].Point.X;
                         }
                         else
                         {
                             // The last vertex closes the polygon back to the first one, so the
                             // list must hold the vertices in boundary order.
-                            area += points_selected[num2].Point.X * points_selected[0].Point.Y - points_selected[num2].Point.Y * points_selected[0].Point.X;
+                            area += points_selected[i].Point.X * points_selected[0].Point.Y - points_selected[i].Point.Y * points_selected[0].Point.X;
                         }
                     }
                 }
@@ -564,9 +559,9 @@ public partial class dialog1{
           }
 
 
-          pictureBox1.Image = (System.Drawing.Bitmap)this.s_t;
-          pictureBox2.Image = (System.Drawing.Bitmap)this.s_c;
-          pictureBox3.Image = (System.Drawing.Bitmap)this.s_s;
+          pictureBox1.Image = s_t;
+          pictureBox2.Image = s_c;
+          pictureBox3.Image = s_s;
     }
 
 	
