@@ -41,20 +41,20 @@ namespace wallstat1
             // Same blue as blue_col but with alpha 0.5. It fills the moment diagrams so the
             // members behind them stay visible.
             float[] saikon_col = { 0.0f, 0.0f, 1.0f, 0.5f };
-            float[] red_col = { 0.0f, 1.0f, 0.0f, 1.0f };
+            float[] green1_col = { 0.0f, 1.0f, 0.0f, 1.0f };
             // The alpha of these colours follows the user transparency setting on_off1.trans, so
             // members, panels and joints fade together.
             float[] yellow_col = { 1.0f, 1.0f, 0.0f, (float)on_off1.trans };
-            float[] yellow1_col = { 1.0f, 0.0f, 0.0f, (float)on_off1.trans };
-            float[] yellow2_col = { 1.0f, 0.5f, 0.1f, (float)on_off1.trans };
+            float[] red_col = { 1.0f, 0.0f, 0.0f, (float)on_off1.trans };
+            float[] orange1_col = { 1.0f, 0.5f, 0.1f, (float)on_off1.trans };
             // Wood tone given as 0–255 RGB divided by 255. For example 201/255 ≈ 0.788.
-            float[] wood_col = { (float)201 / 255, (float)164 / 255, (float)110 / 255, (float)on_off1.trans };
-            float[] gray2_col = { (float)(0.392157), (float)(0.392157), (float)(0.392157), (float)on_off1.trans };
-            float[] green_col = { 0.0f, (float)1, 0.0f, (float)on_off1.trans };
-            float[] gray1_col = { (float)(0.666667), (float)(0.666667), (float)(0.666667), (float)on_off1.trans };
-            float[] white1_col = { (float)1, (float)1, 0.0f, (float)on_off1.trans };
-            float[] orange_col = { (float)1, (float)0.478431, (float)0.098039, (float)on_off1.trans };
-            float[] red1_col = { (float)1, (float)0.0, (float)0.0, (float)on_off1.trans };
+            float[] wood_col = { 201f / 255, 164f / 255, 110f / 255, (float)on_off1.trans };
+            float[] gray2_col = { 0.392157f, 0.392157f, 0.392157f, (float)on_off1.trans };
+            float[] green_col = { 0.0f, 1.0f, 0.0f, (float)on_off1.trans };
+            float[] gray1_col = { 0.666667f, 0.666667f, 0.666667f, (float)on_off1.trans };
+            float[] yellow1_col = { 1.0f, 1.0f, 0.0f, (float)on_off1.trans };
+            float[] orange_col = { 1.0f, 0.478431f, 0.098039f, (float)on_off1.trans };
+            float[] red1_col = { 1.0f, 0.0f, 0.0f, (float)on_off1.trans };
 
             // A fresh glyph dictionary is built on every frame from the current device context.
             // Every label drawn below uses this one.
@@ -624,11 +624,10 @@ namespace wallstat1
                         }
                     }
 
-                    // The shear diagrams start in line mode with red (yellow1_col is pure red) and
-                    // width 2.
+                    // The shear diagrams start in line mode with red and width 2.
                     GL.PolygonMode(MaterialFace.Front, PolygonMode.Line);
                     GL.PolygonMode(MaterialFace.Back, PolygonMode.Line);
-                    GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow1_col);
+                    GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, red_col);
                     GL.LineWidth(2.0f);
                     #region "’f–Ê—ÍŒ`ó•`‰æ"
                     if (on_off1.SprShear || on_off1.SprShear2 || on_off1.SprShear3)
@@ -772,7 +771,7 @@ namespace wallstat1
                         }
                         else
                         {
-                            GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow1_col);
+                            GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, red_col);
                             GL.LineWidth(1.0f);
                             bitmapFont = new BitmapGlyphFont(new Font("Arial", 8), AntiAliasFormat.High4x4, System.Drawing.Color.Red);
                         }
@@ -807,7 +806,7 @@ namespace wallstat1
                             if (j < 30)
                             {
                                 j = j + 1;
-                                GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow1_col);
+                                GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, red_col);
                                 GL.Begin(BeginMode.Points);
                                 GL.Vertex3((mw.x[mw.S_j[i]] + 9d * mw.x[mw.S_i[i]]) / 10d, (mw.y[mw.S_j[i]] + 9d * mw.y[mw.S_i[i]]) / 10d, (mw.z[mw.S_j[i]] + 9d * mw.z[mw.S_i[i]]) / 10d);
                                 GL.End();
@@ -833,7 +832,7 @@ namespace wallstat1
                                 GL.LineWidth(4.0f);
                                 GL.Material(MaterialFace.Front, MaterialParameter.Specular, mat_specular);
                                 GL.Material(MaterialFace.Front, MaterialParameter.Shininess, mat_shininess);
-                                GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow1_col);
+                                GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, red_col);
                                 GL.PushMatrix();
                                 GL.Translate((mw.x[mw.S_i[i]] + 9 * mw.x[mw.S_j[i]]) / 10, (mw.y[mw.S_i[i]] + 9 * mw.y[mw.S_j[i]]) / 10, (mw.z[mw.S_i[i]] + 9 * mw.z[mw.S_j[i]]) / 10);
                                 GL.Scale(0.4f, 0.4f, 0.4f);
@@ -897,7 +896,7 @@ namespace wallstat1
                                 GL.LineWidth(3.0f);
                                 break;
                             case 3:
-                                GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow2_col);
+                                GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, orange1_col);
                                 GL.LineWidth(3.0f);
                                 break;
                             default:
@@ -933,7 +932,7 @@ namespace wallstat1
                                     { on_off1.multi_JN = on_off1.multi_JN * 0.8; }//¬‚³‚­‚³‚¹‚é
                                     if (mw.en[i] < 0)
                                     {
-                                        GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow1_col);
+                                        GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, red_col);
                                         GL.LineWidth(1.0f);
                                     }
                                     GL.PushMatrix();
@@ -976,7 +975,7 @@ namespace wallstat1
                                     while (Math.Abs(mw.un[i] * on_off1.multi_JD * 1000) > 2) { on_off1.multi_JD = on_off1.multi_JD * 0.8; }//¬‚³‚­‚³‚¹‚é
                                     if (mw.un[i] < 0)
                                     {
-                                        GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow1_col);
+                                        GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, red_col);
                                         GL.LineWidth(1.0f);
                                     }
                                     GL.PushMatrix();
@@ -1097,10 +1096,10 @@ namespace wallstat1
                                     GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow_col);
                                     break;
                                 case 3:
-                                    GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow2_col);
+                                    GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, orange1_col);
                                     break;
                                 case 1:
-                                    GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow1_col);
+                                    GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, red_col);
                                     break;
                                 default:
                                     GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, blue_col);
@@ -1242,7 +1241,7 @@ namespace wallstat1
                                     }
                                     else if (mw.br[i] == 2)
                                     {
-                                        GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, white1_col);
+                                        GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow1_col);
                                     }
                                     else
                                     {
@@ -1274,10 +1273,10 @@ namespace wallstat1
                                     {
                                         // This is the blend from the d1 to the d2 colour over the
                                         // range d1…d2.
-                                        white1_col[0] = (float)((d1_R + ((Math.Abs(Math.Acos(m1 / n1 / l1) - Math.PI / 2.0) - on_off1.d1) / (on_off1.d2 - on_off1.d1)) * (d2_R - d1_R)) / 255);
-                                        white1_col[1] = (float)((d1_G + ((Math.Abs(Math.Acos(m1 / n1 / l1) - Math.PI / 2.0) - on_off1.d1) / (on_off1.d2 - on_off1.d1)) * (d2_G - d1_G)) / 255);
-                                        white1_col[2] = (float)((d1_B + ((Math.Abs(Math.Acos(m1 / n1 / l1) - Math.PI / 2.0) - on_off1.d1) / (on_off1.d2 - on_off1.d1)) * (d2_B - d1_B)) / 255);
-                                        GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, white1_col);
+                                        yellow1_col[0] = (float)((d1_R + ((Math.Abs(Math.Acos(m1 / n1 / l1) - Math.PI / 2.0) - on_off1.d1) / (on_off1.d2 - on_off1.d1)) * (d2_R - d1_R)) / 255);
+                                        yellow1_col[1] = (float)((d1_G + ((Math.Abs(Math.Acos(m1 / n1 / l1) - Math.PI / 2.0) - on_off1.d1) / (on_off1.d2 - on_off1.d1)) * (d2_G - d1_G)) / 255);
+                                        yellow1_col[2] = (float)((d1_B + ((Math.Abs(Math.Acos(m1 / n1 / l1) - Math.PI / 2.0) - on_off1.d1) / (on_off1.d2 - on_off1.d1)) * (d2_B - d1_B)) / 255);
+                                        GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow1_col);
                                         if (mw.br1[i] > result.now_j) { mw.br1[i] = result.now_j; }
                                     }
                                     else
@@ -1304,7 +1303,7 @@ namespace wallstat1
                                     }
                                     else if (Math.Abs(Math.Acos(m1 / n1 / l1) - Math.PI / 2.0) > on_off1.d1 || mw.br1[i] < result.now_j && (result.now_j > 0))
                                     {
-                                        GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, white1_col);
+                                        GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow1_col);
                                         if (mw.br1[i] > result.now_j) { mw.br1[i] = result.now_j; }
                                     }
                                     else
@@ -1317,9 +1316,9 @@ namespace wallstat1
                             {
                                 // This writes the d0 grey into mat_diffuse_d0, while the panel
                                 // itself is drawn with gray1_col.
-                                mat_diffuse_d0[0] = (float)0.666667;
-                                mat_diffuse_d0[1] = (float)0.666667;
-                                mat_diffuse_d0[2] = (float)0.666667;
+                                mat_diffuse_d0[0] = 0.666667f;
+                                mat_diffuse_d0[1] = 0.666667f;
+                                mat_diffuse_d0[2] = 0.666667f;
                                 GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, gray1_col);
                             }
                             if (r < 1000.0)
@@ -1434,10 +1433,10 @@ namespace wallstat1
                                 GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow_col);
                                 break;
                             case 3:
-                                GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow2_col);
+                                GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, orange1_col);
                                 break;
                             case 1:
-                                GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow1_col);
+                                GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, red_col);
                                 break;
                             default:
                                 GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, blue_col);
@@ -1486,7 +1485,7 @@ namespace wallstat1
                     GL.PolygonMode(MaterialFace.Back, PolygonMode.Line);
                     GL.Material(MaterialFace.Front, MaterialParameter.Specular, mat_specular);
                     GL.Material(MaterialFace.Front, MaterialParameter.Shininess, mat_shininess);
-                    GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, red_col);
+                    GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, green1_col);
                     GL.LineWidth(1.0f);
                     if (mw.br[i] != 1)
                     {
@@ -1518,7 +1517,7 @@ namespace wallstat1
                         GL.PolygonMode(MaterialFace.Back, PolygonMode.Fill);
                         GL.Material(MaterialFace.Front, MaterialParameter.Specular, mat_specular);
                         GL.Material(MaterialFace.Front, MaterialParameter.Shininess, mat_shininess);
-                        GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow1_col);
+                        GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, red_col);
                         GL.LineWidth(1.2f);
                         GL.Begin(BeginMode.LineLoop);
 
@@ -1547,7 +1546,7 @@ namespace wallstat1
             {
                 for (i = 1; i <= mw.EleInc; i++)
                 {
-                    if ((mw.t_z[i, 0] > 0.115) && (mw.t_z[i, 0] < 0.21500000000000002))
+                    if ((mw.t_z[i, 0] > 0.115) && (mw.t_z[i, 0] < 0.115 + 0.1))
                     {
                         lx = 0;
                         mx = 0;
@@ -1745,7 +1744,7 @@ namespace wallstat1
                     }//¬‚³‚­‚³‚¹‚é
                     GL.PolygonMode(MaterialFace.Front, PolygonMode.Line);
                     GL.PolygonMode(MaterialFace.Back, PolygonMode.Line);
-                    GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, yellow1_col);
+                    GL.Material(MaterialFace.Front, MaterialParameter.AmbientAndDiffuse, red_col);
                     GL.LineWidth(1.5f);
                     GL.Begin(BeginMode.Lines);
                     GL.Vertex3(mw.x[i], mw.y[i], mw.z[i]);
@@ -1780,7 +1779,7 @@ namespace wallstat1
                         bitmapTextLabel = new BitmapTextLabel((mw.y[i] - mw.y0[i] - mw.GL_y[0] + mw.GL_y_start).ToString("F4"), bitmapFont, TextLayout.Center, 0.0f, 0.0f, bitmapGlyphDictionary);
                     else
                         bitmapTextLabel = new BitmapTextLabel((mw.z[i] - mw.z0[i] - mw.GL_z[0] + mw.GL_z_start).ToString("F4"), bitmapFont, TextLayout.Center, 0.0f, 0.0f, bitmapGlyphDictionary);
-                    GL.RasterPos3((double)mw.x[i], mw.y[i], mw.z[i]);
+                    GL.RasterPos3(mw.x[i], mw.y[i], mw.z[i]);
                     bitmapTextLabel.Draw();
                 }
             }
