@@ -170,7 +170,7 @@ namespace wallstat1
                     // motions.
                     for (a = 0;a < imax - 2;a++)
                     {
-                        DataPoint data2 = new DataPoint((double)(a) / 100, wave_a[a, 0] * 100 * ax);
+                        DataPoint data2 = new DataPoint((double)a / 100, wave_a[a, 0] * 100 * ax);
                         if (direction.Text == "X方向")
                         {
                             this.chart2.Series["x"].Points.Add(data2);
@@ -261,7 +261,7 @@ namespace wallstat1
                     bsl2(chart1, double.Parse(this.textBox1.Text));
                     for (a = 0; a < imax - 2; a++)
                     {
-                        DataPoint data2 = new DataPoint((double)(a) / 100, wave_a[a, 0] * 100 * ax * 0.2);
+                        DataPoint data2 = new DataPoint((double)a / 100, wave_a[a, 0] * 100 * ax * 0.2);
                         if (direction.Text == "X方向")
                         {
                             this.chart2.Series["x"].Points.Add(data2);

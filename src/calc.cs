@@ -119,7 +119,7 @@ namespace wallstat1
                 // upper_w adds w[i] last so that the sum covers storey i and everything above it,
                 // which makes it equal to sigma_w[i].
                 upper_w += w[i];
-                Ai[i] = 1.0 + (((1.0 / Math.Sqrt(upper_w / sum_w)) - (upper_w / sum_w)) * (((2.0 * 0.03) * building_h) / (1.0 + (0.09 * building_h))));
+                Ai[i] = 1.0 + (1.0 / Math.Sqrt(upper_w / sum_w) - upper_w / sum_w) * (2.0 * 0.03 * building_h / (1.0 + 0.09 * building_h));
                 i++;
             }
             // For each storey this finds the first step at which drift passes the damage limit and
@@ -138,9 +138,9 @@ namespace wallstat1
                 limit_safe = (Movie.w_floor_r[i] - Movie.w_floor_r[i - 1]) / safe_angle;
                 // Ci is the shear from the base coefficient, sigma_w·C0·Z·Rt·Ai. Qud is the
                 // required capacity, sigma_w·Fs·Fe·Ds·Rt·Z·Ai.
-                shear_Ci = ((((sigma_w[i] * C0) * Z) * Rt) * Ai[i]);
+                shear_Ci = sigma_w[i] * C0 * Z * Rt * Ai[i];
                 Ci[i] = shear_Ci;
-                shear_Qud = ((((((sigma_w[i] * Fs) * Fe) * Ds) * Rt) * Z) * Ai[i]);
+                shear_Qud = sigma_w[i] * Fs * Fe * Ds * Rt * Z * Ai[i];
                 Qud[i] = shear_Qud;
                 j = 1;
                 while (j <= Movie.imax)
@@ -642,10 +642,10 @@ namespace wallstat1
                         i = 1;
                         while (i <= Movie.floor_number_r)
                         {
-                            sum_x2 += (w[i] * (Movie.x0A[j, i] * 100.0)) * (Movie.x0A[j, i] * 100.0);
-                            sum_x += (w[i] * Movie.x0A[j, i]) * 100.0;
-                            sum_y2 += (w[i] * (Movie.y0A[j, i] * 100.0)) * (Movie.y0A[j, i] * 100.0);
-                            sum_y += (w[i] * Movie.y0A[j, i]) * 100.0;
+                            sum_x2 += w[i] * (Movie.x0A[j, i] * 100.0) * (Movie.x0A[j, i] * 100.0);
+                            sum_x += w[i] * Movie.x0A[j, i] * 100.0;
+                            sum_y2 += w[i] * (Movie.y0A[j, i] * 100.0) * (Movie.y0A[j, i] * 100.0);
+                            sum_y += w[i] * Movie.y0A[j, i] * 100.0;
                             i++;
                         }
                         // A very small denominator is clamped to ±1 to avoid dividing by about
@@ -663,7 +663,7 @@ namespace wallstat1
                         single_dx[j] = (10.0 * sum_x2) / sum_x;
                         // The base-storey shear Qx[j,1] stands for the total base shear.
                         // Multiplying by 980 gives the gal units on the chart axis.
-                        single_Ax[j] = (((1.0 / (sum_x * sum_x)) * sum_x2) * Movie.Qx[j, 1]) * 980.0;
+                        single_Ax[j] = 1.0 / (sum_x * sum_x) * sum_x2 * Movie.Qx[j, 1] * 980.0;
                         if (Math.Abs(sum_y) < 1.0)
                         {
                             sum_y = Math.Sign(sum_y);
@@ -673,7 +673,7 @@ namespace wallstat1
                             }
                         }
                         single_dy[j] = (10.0 * sum_y2) / sum_y;
-                        single_Ay[j] = (((1.0 / (sum_y * sum_y)) * sum_y2) * Movie.Qy[j, 1]) * 980.0;
+                        single_Ay[j] = 1.0 / (sum_y * sum_y) * sum_y2 * Movie.Qy[j, 1] * 980.0;
                         // The offset tracks the most negative single-mass displacement for a
                         // positive push, or the most positive for a negative push. It starts at 0,
                         // so it only moves when displacements have the opposite sign to the push.
@@ -707,11 +707,11 @@ namespace wallstat1
                         {
                             // The area under the capacity curve is summed step by step with the
                             // trapezoid rule.
-                            energy_x += ((single_dx[j] - single_dx[j - 1]) * (single_Ax[j] + single_Ax[j - 1])) / 2.0;
+                            energy_x += (single_dx[j] - single_dx[j - 1]) * (single_Ax[j] + single_Ax[j - 1]) / 2.0;
                         }
                         if (Math.Abs(single_dy[j] - single_dy[j - 1]) > 0.0)
                         {
-                            energy_y += ((single_dy[j] - single_dy[j - 1]) * (single_Ay[j] + single_Ay[j - 1])) / 2.0;
+                            energy_y += (single_dy[j] - single_dy[j - 1]) * (single_Ay[j] + single_Ay[j - 1]) / 2.0;
                         }
                         // This is the yield displacement of an equal-energy elasto-plastic curve,
                         // 2·(d - E/A). For example, d=100, A=500 and E=30000 give 2·(100 - 60) =
@@ -760,43 +760,43 @@ namespace wallstat1
                         {
                             if (T[j] <= 0.16)
                             {
-                                Sa[j] = ((12.0 * ((3.75 * T[j]) + 0.4)) * p) * q * Z;
+                                Sa[j] = 12.0 * (3.75 * T[j] + 0.4) * p * q * Z;
                             }
-                            else if (T[j] <= ((((2.0 * pi) * 0.815) * 1.35) / 8.0) / 1.5)
+                            else if (T[j] <= 2.0 * pi * 0.815 * 1.35 / 8.0 / 1.5)
                             {
-                                Sa[j] = ((12.0 * p) * q) * Z;
+                                Sa[j] = 12.0 * p * q * Z;
                             }
                             else
                             {
-                                Sa[j] = ((((2.0 * pi) * 0.815) * 1.35) / T[j]) * p * q * Z;
+                                Sa[j] = 2.0 * pi * 0.815 * 1.35 / T[j] * p * q * Z;
                             }
                         }
                         else if (soil1 == 2)
                         {
                             if (T[j] <= 0.16)
                             {
-                                Sa[j] = ((12.0 * ((3.75 * T[j]) + 0.4)) * p) * q * Z;
+                                Sa[j] = 12.0 * (3.75 * T[j] + 0.4) * p * q * Z;
                             }
-                            else if (T[j] <= ((((2.0 * pi) * 0.815) * 2.025) / 8.0) / 1.5)
+                            else if (T[j] <= 2.0 * pi * 0.815 * 2.025 / 8.0 / 1.5)
                             {
-                                Sa[j] = ((12.0 * p) * q) * Z;
+                                Sa[j] = 12.0 * p * q * Z;
                             }
                             else
                             {
-                                Sa[j] = ((((2.0 * pi) * 0.815) * 2.025) / T[j]) * p * q * Z;
+                                Sa[j] = 2.0 * pi * 0.815 * 2.025 / T[j] * p * q * Z;
                             }
                         }
                         else if (T[j] <= 0.16)
                         {
-                            Sa[j] = ((12.0 * ((3.75 * T[j]) + 0.4)) * p) * q * Z;
+                            Sa[j] = 12.0 * (3.75 * T[j] + 0.4) * p * q * Z;
                         }
-                        else if (T[j] <= ((((2.0 * pi) * 0.815) * 2.7) / 8.0) / 1.5)
+                        else if (T[j] <= 2.0 * pi * 0.815 * 2.7 / 8.0 / 1.5)
                         {
-                            Sa[j] = ((12.0 * p) * q) * Z;
+                            Sa[j] = 12.0 * p * q * Z;
                         }
                         else
                         {
-                            Sa[j] = ((((2.0 * pi) * 0.815) * 2.7) / T[j]) * p * q * Z;
+                            Sa[j] = 2.0 * pi * 0.815 * 2.7 / T[j] * p * q * Z;
                         }
                         j++;
                     }
@@ -820,7 +820,7 @@ namespace wallstat1
                                     Sa[j] = Math.Sign(Movie.x0_max[1]) * Sa[j];
                                     // Sd = Sa·(T/2π)² carries the sign of the push, so demand
                                     // plots on the same side as the curve.
-                                    Sd[j] = ((((Math.Sign(Movie.x0_max[1]) * Math.Abs(Sa[j])) / (2.0 * pi)) * T[j]) / (2.0 * pi)) * T[j];
+                                    Sd[j] = Math.Sign(Movie.x0_max[1]) * Math.Abs(Sa[j]) / (2.0 * pi) * T[j] / (2.0 * pi) * T[j];
                                     if (single_myu_x[j] > 1.0)
                                     {
                                         // Equivalent damping is h = g1·(1 - 1/sqrt(myu)) + 0.05,
@@ -855,7 +855,7 @@ namespace wallstat1
                                 else
                                 {
                                     Sa[j] = Math.Sign(Movie.y0_max[1]) * Sa[j];
-                                    Sd[j] = ((((Math.Sign(Movie.y0_max[1]) * Math.Abs(Sa[j])) / (2.0 * pi)) * T[j]) / (2.0 * pi)) * T[j];
+                                    Sd[j] = Math.Sign(Movie.y0_max[1]) * Math.Abs(Sa[j]) / (2.0 * pi) * T[j] / (2.0 * pi) * T[j];
                                     if (single_myu_y[j] > 1.0)
                                     {
                                         single_h[j] = (g1 * (1.0 - (1.0 / Math.Sqrt(single_myu_y[j])))) + 0.05;
